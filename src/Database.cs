@@ -3,6 +3,24 @@ using System.Linq;
 
 namespace Deep {
     public static partial class Database {
+        /// <summary>The columns of nmr_data, in the order of their field lists</summary>
+        private enum Data { Id, Name, Type, Note, Time }
+
+        /// <summary>The columns of collection</summary>
+        private static class Group { public enum Data { Id, Name, Type, Note, Time } }
+
+        /// <summary>The columns of item_list</summary>
+        private static class Contents { public enum Data { Id, Collection, DataLink, GroupLink } }
+
+        /// <summary>The columns of the double, integer and string parameter tables</summary>
+        private static class Parameters { public enum Data { Id, DataId, Name, Value, Unit } }
+
+        /// <summary>The columns of the environment table</summary>
+        private static class Environ { public enum Data { Id, DataId, Name, Value } }
+
+        /// <summary>The columns of the history table</summary>
+        private static class History { public enum Data { Id, DataId, Value } }
+
         /// <summary>Gets all the group ids that don't contain any other group ids</summary>
         /// <param name="id">The id of the group</param>
         /// <returns>An array of group ids</returns>

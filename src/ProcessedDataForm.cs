@@ -48,7 +48,7 @@ namespace Deep
                 distributionChart.AddData(distribution.Select(item => Tuple.Create(item.t2seconds * 1000, item.amplitude)).ToArray());
             }
 
-            if (inversionMethod == InversionMethod.ILT)
+            if (inversionMethod == InversionMethod.Smoothing)
             {
                 distributionChart.AddFittingParameter("Type", "ILT");
                 distributionChart.AddFittingParameter("Smoothing", smoothing.ToString(System.Globalization.CultureInfo.CurrentCulture));
