@@ -757,7 +757,9 @@ namespace Deep
             if (e.CloseReason == CloseReason.UserClosing)
             {
                 Visible = false;
-                MdiParent = null;
+                // Taken out of the MDI client's children directly, where Mono has not done so
+                // already; Mono fails in its own size handler when MdiParent is set to null.
+                Parent?.Controls.Remove(this);
             }
         }
 
