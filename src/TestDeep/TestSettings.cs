@@ -15,6 +15,12 @@ namespace TestDeep
 
         private byte[] saved;
 
+        /// <summary>Starts a test from the program's default settings.</summary>
+        public static void Clear()
+        {
+            File.Delete(SettingsPath);
+        }
+
         [OneTimeSetUp]
         public void SaveSettings()
         {

@@ -17,6 +17,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Raised by every change to any chart's data model; a chart repaints when it moves on.</summary>
         internal static int Version;
 
+        static int quiet;
+
+        /// <summary>Marks a change of the data model, except while a layout is worked out.</summary>
+        internal static void Touch()
+        {
+            if (quiet == 0) Version++;
+        }
+
         static readonly Color[] Colors = { Color.Green, Color.Blue, Color.Purple, Color.DarkOrange, Color.Crimson, Color.Teal, Color.Olive, Color.SaddleBrown, Color.DeepPink, Color.DarkCyan, Color.Goldenrod, Color.SlateGray };
         const int Gap = 4;
 
@@ -45,10 +53,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public void BeginInit() { }
 
-        public void EndInit() { Version++; }
+        public void EndInit() { Touch(); }
 
         /// <summary>The automatic axis ranges follow the data whenever they are read; this repaints.</summary>
-        public void ResetAutoValues() { Version++; }
+        public void ResetAutoValues() { Touch(); }
 
         public void SaveImage(Stream imageStream, ChartImageFormat format)
         {
@@ -141,9 +149,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
             if (layout == null || layoutVersion != Version || layoutSize != Size)
             {
                 // The legend items made for the series are not changes to the model.
-                int version = Version;
-                layout = ComputeLayout();
-                layoutVersion = Version = version;
+                quiet++;
+                try { layout = ComputeLayout(); }
+                finally { quiet--; }
+                layoutVersion = Version;
                 layoutSize = Size;
             }
             return layout;

@@ -43,7 +43,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         protected static T Changed<T>(T value)
         {
-            Chart.Version++;
+            Chart.Touch();
             return value;
         }
     }
@@ -58,13 +58,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>A list whose changes repaint the charts.</summary>
     public class ChartElementCollection<T> : Collection<T>
     {
-        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Chart.Version++; }
+        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Chart.Touch(); }
 
-        protected override void SetItem(int index, T item) { base.SetItem(index, item); Chart.Version++; }
+        protected override void SetItem(int index, T item) { base.SetItem(index, item); Chart.Touch(); }
 
-        protected override void RemoveItem(int index) { base.RemoveItem(index); Chart.Version++; }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Chart.Touch(); }
 
-        protected override void ClearItems() { base.ClearItems(); Chart.Version++; }
+        protected override void ClearItems() { base.ClearItems(); Chart.Touch(); }
     }
 
     /// <summary>Elements found by name as well as by position.</summary>
@@ -220,6 +220,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         AxisEnabled enabled;
         bool isLogarithmic;
         double interval;
+        Tuple<double, double> range;
+        int rangeVersion = -1;
 
         internal Axis(ChartArea area, bool isX, bool isSecondary)
         {
@@ -273,6 +275,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         /// <summary>The range in use, never NaN; on a log axis both ends are positive.</summary>
         internal Tuple<double, double> GetRange()
+        {
+            if (rangeVersion != Chart.Version) range = ComputeRange();
+            rangeVersion = Chart.Version;
+            return range;
+        }
+
+        Tuple<double, double> ComputeRange()
         {
             var values = GetSeries().SelectMany(s => s.Points.Select(p => IsX ? p.XValue : (p.YValues.Length > 0 ? p.YValues[0] : double.NaN)))
                                     .Where(v => !double.IsNaN(v) && !double.IsInfinity(v) && (!IsLogarithmic || v > 0)).ToArray();
