@@ -89,7 +89,6 @@ namespace Deep {
             this.TableDataGridView.Name = "TableDataGridView";
             this.TableDataGridView.ReadOnly = true;
             this.TableDataGridView.RowHeadersVisible = false;
-            this.TableDataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
             this.TableDataGridView.Size = new System.Drawing.Size(496, 479);
             this.TableDataGridView.TabIndex = 1;
             // 
@@ -325,6 +324,8 @@ namespace Deep {
             this.Controls.Add(this.TablePanel);
             this.Name = "DistributionTableControl";
             this.Size = new System.Drawing.Size(685, 479);
+            // Set once the columns are not sortable: Mono checks them at once, not at EndInit.
+            this.TableDataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
             ((System.ComponentModel.ISupportInitialize)(this.TableDataGridView)).EndInit();
             this.TableContextMenu.ResumeLayout(false);
             this.TablePanel.ResumeLayout(false);

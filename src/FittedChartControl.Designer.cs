@@ -194,7 +194,7 @@ namespace Deep
       var fittedResult = Fitting.DiscreteExponentialFit(
         data.Select(a => Tuple.Create(a.seconds, a.complex.Real)).ToArray(),
         numberOfExponentials, useDCOffset);
-      var result = new { fittedData = fittedResult.Item1.Select(t => new { seconds = t.Item1, amplitude = t.Item2 }).ToArray(), chiSq = fittedResult.Item2, numberOfPoints = fittedResult.Item3, dcOffset = fittedResult.Item4, reason = fittedResult.Item5 };
+      var result = new { fittedData = fittedResult.Item1.Select(t => new { seconds = t.Item1, amplitude = t.Item2 }).ToArray(), chiSq = fittedResult.Item4, numberOfPoints = fittedResult.Item3, dcOffset = fittedResult.Item2, reason = fittedResult.Item5 };
 
       if (string.IsNullOrEmpty(result.reason))
       {

@@ -261,7 +261,8 @@ namespace Deep
 			bool success = true;
 
 			// Parse.
-			ProcessStartInfo processStart = new ProcessStartInfo(exeName, arguments);
+			// The programs lie beside this one, which Mono, unlike Windows, does not search.
+			ProcessStartInfo processStart = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName), arguments);
 			processStart.CreateNoWindow = true;
 			processStart.UseShellExecute = false;
 			processStart.RedirectStandardOutput = true;

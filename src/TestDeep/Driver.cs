@@ -89,6 +89,20 @@ namespace TestDeep
             return t => Complex.FromPolarCoordinates(amplitude * Math.Exp(-t / seconds), phase);
         }
 
+        /// <summary>The inversion-recovery signal of an inversion time d1 (ms), T1 being 100 ms.</summary>
+        public static Func<double, Complex> Recovery(double d1)
+        {
+            return Decay(100 * (1 - 2 * Math.Exp(-d1 / 100)), 0.01);
+        }
+
+        /// <summary>Writes ir(d1).nmr, 50 points of the recovery signal with the parameter d1.</summary>
+        public static string WriteRecovery(string folder, double d1)
+        {
+            var path = Path.Combine(folder, "ir" + d1 + ".nmr");
+            WriteRecords(path, new[] { Label(0, 3, "TAU"), Label(0, 4, "100"), Label(1, 3, "d1"), Label(1, 4, d1.ToString()) }.Concat(Signal(100, 50, Recovery(d1))));
+            return path;
+        }
+
         // ---------------------------------------------------------------- the program
 
         /// <summary>The main window with the default settings, shown over the whole screen.</summary>
@@ -169,6 +183,11 @@ namespace TestDeep
             return All<Chart>(control).First();
         }
 
+        public static Point FindPoint(Chart chart, string series)
+        {
+            return Find(chart, h => h.ChartElementType == ChartElementType.DataPoint && h.Series.Name == series);
+        }
+
         /// <summary>A pixel of the chart whose hit test passes, searched from the right.</summary>
         public static Point Find(Chart chart, Func<HitTestResult, bool> match)
         {
@@ -206,11 +225,26 @@ namespace TestDeep
         }
 
         /// <summary>Types the text into a pop-up box and presses Enter.</summary>
-        public static void Enter(ToolStripTextBox box, string text)
+        public static void Enter(ToolStripControlHost box, string text)
         {
             box.Text = text;
-            typeof(ToolStripTextBox).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('\r') });
+            typeof(ToolStripControlHost).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('\r') });
             Application.DoEvents();
+        }
+
+        /// <summary>Arms a timer that fills in the next dialog of the type and clicks its OK button.</summary>
+        public static void AnswerDialog<T>(Action<T> fill) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog == null) return;
+                timer.Dispose();
+                fill(dialog);
+                Field<Button>(dialog, "OkButton").PerformClick();
+            };
+            timer.Start();
         }
     }
 }

@@ -65,6 +65,40 @@ namespace TestDeep
         }
 
         /// <summary>
+        /// Job 6: the distribution table copies its rows to the clipboard and saves them, alone
+        /// or with every sample's panels, as XLS and XML.
+        /// </summary>
+        [Test]
+        public void TestDistributionTableExports()
+        {
+            var folder = Driver.NewFolder();
+            using (var main = Driver.Start())
+            {
+                var sample = Driver.LoadNmr(main, Driver.WriteSample(folder, "core1", Driver.Decay(100, 0.005))).Single();
+                var chart = Driver.Panel<NmrComplexDataModalityControl>(sample).ComplexChartControl;
+                Driver.AnswerDialog<FittingParametersForm>(f => { f.InversionMethod = InversionMethod.Smoothing; f.NumberOfFitPoints = 20; });
+                Driver.ClickMenu(Driver.Field<ContextMenuStrip>(chart, "OptionsContextMenu").Items, "DistributedExponentialMenuItem");
+                var table = Driver.Panel<DistributionTableModalityControl>(sample).DistributionTableControl;
+                var menu = Driver.Field<ContextMenuStrip>(table, "TableContextMenu");
+
+                Driver.ClickMenu(menu.Items, "CopyTableToClipboardMenuItem");
+                var lines = Clipboard.GetText().Split(new[] { "\r\n" }, System.StringSplitOptions.None);
+                Assert.AreEqual("T2(ms)", lines[0].Split('\t')[0]);
+                Assert.AreEqual(21, lines.Length);
+                Assert.AreEqual(10000, double.Parse(lines[20].Split('\t')[0]), 1e-6);
+
+                Export(menu, "SaveTableAsXlsFormatMenuItem", Path.Combine(folder, "table.xls"));
+                using (var stream = File.OpenRead(Path.Combine(folder, "table.xls")))
+                    Assert.AreEqual(21, new HSSFWorkbook(stream).GetSheetAt(0).LastRowNum + 1);
+
+                Export(menu, "SaveAllAsXmlMenuItem", Path.Combine(folder, "all.xml"));
+                var rows = XDocument.Load(Path.Combine(folder, "all.xml")).Descendants().Where(e => e.Name.LocalName == "Row").ToArray();
+                Assert.AreEqual("core1.1", rows[0].Value);
+                Assert.AreEqual(102, rows.Length);
+            }
+        }
+
+        /// <summary>
         /// Cells that read as numbers are written as numbers, other text as text, and blank cells
         /// are left out.
         /// </summary>

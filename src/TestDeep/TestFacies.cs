@@ -36,7 +36,7 @@ namespace TestDeep
                 Driver.ClickMenu(Driver.Field<ContextMenuStrip>(facies, "FaciesContextMenu").Items, "ShowAccumulatedMenuItem");
                 Assert.AreEqual(1, chart.Series[0].Points.Last().YValues[0], 1e-9);
 
-                Driver.Click(chart, Driver.Find(chart, h => h.ChartElementType == ChartElementType.DataPoint && h.Series == chart.Series[0]));
+                Driver.Click(chart, Driver.FindPoint(chart, chart.Series[0].Name));
                 Assert.AreEqual(0, samples[0].Parent.Controls.GetChildIndex(samples[0]));
                 facies.Close();
             }
