@@ -43,6 +43,30 @@ namespace TestDeep
         }
 
         /// <summary>
+        /// Job 12: NMR facies shows the distribution the distributed fit gave each sample.
+        /// </summary>
+        [Test]
+        public void TestNmrFaciesShowsTheFittedDistributions()
+        {
+            var folder = Driver.NewFolder();
+            using (var main = Driver.Start())
+            {
+                var samples = Driver.LoadNmr(main, Driver.WriteSample(folder, "core1", Driver.Decay(1, 0.005)), Driver.WriteSample(folder, "core2", Driver.Decay(1, 0.05)));
+                var chart = Driver.Panel<NmrComplexDataModalityControl>(samples[0]).ComplexChartControl;
+                Driver.AnswerDialog<FittingParametersForm>(f => f.InversionMethod = InversionMethod.Smoothing);
+                Driver.ClickMenu(Driver.Field<ContextMenuStrip>(chart, "OptionsContextMenu").Items, "DistributedExponentialMenuItem");
+                Driver.ClickMenu(main.MainMenuStrip.Items, "FaciesMenuItem", "NmrFaciesMenuItem");
+                var facies = Application.OpenForms.OfType<FaciesForm>().Single();
+                var series = Driver.ChartOf(facies).Series;
+                CollectionAssert.AreEqual(new[] { "core1.1", "core2.1" }, series.Select(s => s.Name).ToArray());
+                var peaks = series.Select(s => s.Points.OrderBy(p => p.YValues[0]).Last().XValue).ToArray();
+                Assert.AreEqual(5, peaks[0], 2);
+                Assert.AreEqual(50, peaks[1], 20);
+                facies.Close();
+            }
+        }
+
+        /// <summary>
         /// Points at x of 0 or below are left off but count in the total; an all-zero
         /// distribution stays at zero; the axis is widened out to whole decades.
         /// </summary>
