@@ -185,7 +185,6 @@ namespace Deep
             // NewButton
             // 
             this.NewButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.NewButton.Enabled = false;
             this.NewButton.Location = new System.Drawing.Point(566, 18);
             this.NewButton.Name = "NewButton";
             this.NewButton.Size = new System.Drawing.Size(56, 35);

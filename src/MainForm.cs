@@ -611,7 +611,7 @@ namespace Deep
                                         .Select(s => s[0].Parse(0))
                                         .Where(i => i > 0)
                                         .ToArray();
-                    foreach (var d in Database.SearchData(true, true, true, false, false, datas, null, null, null, null).Select(s => new { id = s[0].Parse(0), type = s[1], name = s[2] }))
+                    foreach (var d in Database.SearchData(true, true, true, false, false, datas, null, null, null, null).Select(s => new { id = s[0].Parse(0), type = s[2], name = s[1] }))
                     {
                         if (d.type.Equals("nmr", StringComparison.OrdinalIgnoreCase) || d.type.Equals("nmr_1", StringComparison.OrdinalIgnoreCase))
                         {

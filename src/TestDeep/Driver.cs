@@ -124,6 +124,20 @@ namespace TestDeep
             return form.GetProcessedDataForms();
         }
 
+        /// <summary>File > Load DB with the groups of the given rows chosen in the dialog.</summary>
+        public static ProcessedDataForm[] LoadDb(MainForm form, string database, params int[] rows)
+        {
+            new UserFile().DatabaseDialogDatabasePathName = database;
+            AnswerDialog<DatabaseDialogForm>(dialog =>
+            {
+                var grid = Field<DataGridView>(dialog, "DatabaseDataGridView");
+                grid.ClearSelection();
+                foreach (var row in rows) grid.Rows[row].Selected = true;
+            });
+            ClickMenu(form.MainMenuStrip.Items, "FileMenuItem", "LoadDBMenuItem");
+            return form.GetProcessedDataForms();
+        }
+
         /// <summary>Clicks the menu item found by following the names through the drop-downs.</summary>
         public static void ClickMenu(ToolStripItemCollection items, params string[] names)
         {
@@ -137,23 +151,60 @@ namespace TestDeep
             Application.DoEvents();
         }
 
-        /// <summary>
-        /// Arms a timer that types the text into the next file dialog and accepts it, as a user
-        /// would (Mono's own dialog).
-        /// </summary>
-        public static void AnswerFileDialog(string fileNames)
+        /// <summary>Arms a timer that acts on the next open form that matches, once it shows.</summary>
+        static void WhenShown(Func<Form, bool> match, Action<Form> act)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
-                if (dialog == null) return;
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (form == null) return;
                 timer.Dispose();
-                var controls = All<Control>(dialog).ToArray();
-                controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileNames;
-                controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                Application.DoEvents();
+                act(form);
             };
             timer.Start();
+        }
+
+        static void ClickButton(Form form, string text)
+        {
+            All<Button>(form).First(b => b.Text == text).PerformClick();
+        }
+
+        /// <summary>Types the text into the next file dialog and accepts it, as a user would (Mono's own dialog).</summary>
+        public static void AnswerFileDialog(string fileNames)
+        {
+            WhenShown(f => f.GetType().Name == "DialogForm", dialog =>
+            {
+                All<ComboBox>(dialog).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileNames;
+                ClickButton(dialog, All<Button>(dialog).Any(b => b.Text == "Open") ? "Open" : "Save");
+            });
+        }
+
+        /// <summary>Chooses the folder in the next folder dialog and accepts it.</summary>
+        public static void AnswerFolderDialog(FolderBrowserDialog browser, string folder)
+        {
+            WhenShown(f => f.GetType().Name == "DialogForm", dialog =>
+            {
+                browser.SelectedPath = folder;
+                ClickButton(dialog, "OK");
+            });
+        }
+
+        /// <summary>Answers OK to the next message box.</summary>
+        public static void AnswerMessageBox()
+        {
+            WhenShown(f => f.GetType().Name == "MessageBoxForm", box => ClickButton(box, "OK"));
+        }
+
+        /// <summary>Fills in the next dialog of the type and clicks its OK button.</summary>
+        public static void AnswerDialog<T>(Action<T> fill) where T : Form
+        {
+            WhenShown(f => f is T, dialog =>
+            {
+                fill((T)dialog);
+                Field<Button>(dialog, "OkButton").PerformClick();
+            });
         }
 
         /// <summary>Every control of the type below the given one.</summary>
@@ -202,9 +253,10 @@ namespace TestDeep
             return Find(chart, h => h.ChartElementType == ChartElementType.LegendItem && match((LegendCell)h.SubObject));
         }
 
-        static void Raise(Control control, string method, object e)
+        /// <summary>Raises an event of the control, as its own input would.</summary>
+        public static void Raise(Control control, string method, object e)
         {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new[] { e });
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new[] { e });
         }
 
         public static void Click(Control control, Point at, MouseButtons button = MouseButtons.Left)
@@ -230,21 +282,6 @@ namespace TestDeep
             box.Text = text;
             typeof(ToolStripControlHost).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('\r') });
             Application.DoEvents();
-        }
-
-        /// <summary>Arms a timer that fills in the next dialog of the type and clicks its OK button.</summary>
-        public static void AnswerDialog<T>(Action<T> fill) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (dialog == null) return;
-                timer.Dispose();
-                fill(dialog);
-                Field<Button>(dialog, "OkButton").PerformClick();
-            };
-            timer.Start();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -33,14 +34,18 @@ namespace TestDeep
         {
             using (var main = Driver.Start())
             {
-                var sample = Driver.LoadNmr(main, Driver.WriteRecovery(Driver.NewFolder(), 1600)).Single();
-                // Further NMR sets join the sample as Load DB adds a group's sets.
-                foreach (var d1 in new[] { 100, 200, 400, 800 })
+                // One group of the database holds a set for each inversion time.
+                var database = Path.Combine(Driver.NewFolder(), "db");
+                Database.CreateDatabase(database);
+                Database.DatabasePath = database;
+                var sets = new[] { 1600, 100, 200, 400, 800 }.Select(d1 =>
                 {
-                    var set = sample.AddNmrChartModalityControl().ComplexChartControl;
-                    set.SetRawData(Enumerable.Range(1, 50).Select(i => Tuple.Create(i * 0.0002, Driver.Recovery(d1)(i * 0.0002))).ToArray());
-                    set.AddParameter("d1", d1.ToString(), "ms");
-                }
+                    int set = Database.SaveDataToDatabase(Enumerable.Range(1, 50).Select(i => Tuple.Create(i * 200.0, Driver.Recovery(d1)(i * 0.0002).Real, 0.0)).ToArray(), "IR", "");
+                    Database.AddParameters(set, new[] { "d1" }, new[] { (double)d1 }, new[] { "ms" });
+                    return set;
+                }).ToArray();
+                Database.AddContents(Database.AddGroup(new[] { "recovery" }, new[] { "" }, new[] { "" }, new[] { 0.0 }), sets, new int[sets.Length]);
+                var sample = Driver.LoadDb(main, database, 0).Single();
                 var chart = Driver.Panel<NmrComplexDataModalityControl>(sample).ComplexChartControl;
                 Driver.ClickMenu(Driver.Field<ContextMenuStrip>(chart, "OptionsContextMenu").Items, "ResultsMenuItem");
                 var results = Driver.Panel<ResultsModalityControl>(sample).ResultsChartControl;
