@@ -29,7 +29,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         const int Gap = 4;
 
         int paintedVersion = -1;
-        Layout layout;
+        ChartLayout layout;
         int layoutVersion = -1;
         Size layoutSize;
 
@@ -123,15 +123,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
             public List<Row> Rows = new List<Row>();
         }
 
-        class Layout
+        class ChartLayout
         {
             public Dictionary<ChartArea, RectangleF> Areas = new Dictionary<ChartArea, RectangleF>();
             public Dictionary<ChartArea, RectangleF> Plots = new Dictionary<ChartArea, RectangleF>();
             public List<LegendBox> Legends = new List<LegendBox>();
             public List<Tuple<Title, Rectangle>> Titles = new List<Tuple<Title, Rectangle>>();
         }
-
-        Font TextFont { get { return Font; } }
 
         static int TextWidth(string text, Font font)
         {
@@ -144,7 +142,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             return GetLayout().Plots.TryGetValue(area, out plot) ? plot : new RectangleF(0, 0, Math.Max(1, Width), Math.Max(1, Height));
         }
 
-        Layout GetLayout()
+        ChartLayout GetLayout()
         {
             if (layout == null || layoutVersion != Version || layoutSize != Size)
             {
@@ -158,10 +156,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
             return layout;
         }
 
-        Layout ComputeLayout()
+        ChartLayout ComputeLayout()
         {
-            var result = new Layout();
-            int lineHeight = TextFont.Height;
+            var result = new ChartLayout();
+            int lineHeight = Font.Height;
             var free = new Rectangle(0, 0, Math.Max(1, Width), Math.Max(1, Height));
 
             foreach (var title in Titles.Where(t => t.Visible && t.Text.Length > 0))
@@ -213,9 +211,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>The plot inside an area, leaving room for the labels and titles of its axes.</summary>
         RectangleF PlotWithin(ChartArea area, RectangleF bounds)
         {
-            int lineHeight = TextFont.Height;
+            int lineHeight = Font.Height;
             float left = Gap + LabelsWidth(area.AxisY) + (area.AxisY.Title.Length > 0 ? lineHeight + Gap : 0);
-            float right = area.AxisY2.IsShown ? Gap + LabelsWidth(area.AxisY2) + (area.AxisY2.Title.Length > 0 ? lineHeight + Gap : 0) : 2 * Gap + TextWidth("0000", TextFont) / 2;
+            float right = area.AxisY2.IsShown ? Gap + LabelsWidth(area.AxisY2) + (area.AxisY2.Title.Length > 0 ? lineHeight + Gap : 0) : 2 * Gap + TextWidth("0000", Font) / 2;
             float bottom = Gap + (area.AxisX.LabelStyle.Enabled ? area.AxisX.LabelStyle.Font.Height + Gap : 0) + (area.AxisX.Title.Length > 0 ? lineHeight + Gap : 0);
             float top = 2 * Gap + (area.AxisX2.IsShown && area.AxisX2.LabelStyle.Enabled ? area.AxisX2.LabelStyle.Font.Height + Gap : 0);
             return new RectangleF(bounds.Left + left, bounds.Top + top, Math.Max(1, bounds.Width - left - right), Math.Max(1, bounds.Height - top - bottom));
@@ -279,7 +277,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             // last column they cover when they need more room.
             int columns = box.Rows.Max(r => r.Cells.Sum(c => c.LegendCell.CellSpan));
             var widths = new int[columns];
-            Func<Cell, int> widthOf = c => c.LegendCell.CellType == LegendCellType.SeriesSymbol ? 24 : TextWidth(c.Text, TextFont) + Gap;
+            Func<Cell, int> widthOf = c => c.LegendCell.CellType == LegendCellType.SeriesSymbol ? 24 : TextWidth(c.Text, Font) + Gap;
             foreach (var row in box.Rows)
             {
                 int column = 0;
@@ -301,7 +299,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 }
             }
 
-            int rowHeight = TextFont.Height + 2;
+            int rowHeight = Font.Height + 2;
             int width = Math.Min(widths.Sum() + 2 * Gap, Math.Max(40, free.Width * 3 / 5));
             int height = box.Rows.Sum(r => rowHeight + Separator(r)) + 2 * Gap;
             box.Bounds = new Rectangle(free.Right - width - Gap, free.Top + Gap, width, Math.Min(height, Math.Max(1, free.Height - 2 * Gap)));
@@ -491,7 +489,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 DrawLegend(graphics, box);
             foreach (var title in current.Titles)
             {
-                TextRenderer.DrawText(graphics, title.Item1.Text, TextFont, title.Item2, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordEllipsis);
+                TextRenderer.DrawText(graphics, title.Item1.Text, Font, title.Item2, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordEllipsis);
                 if (!title.Item1.BorderColor.IsEmpty)
                     using (var pen = new Pen(title.Item1.BorderColor)) graphics.DrawRectangle(pen, Rectangle.Inflate(title.Item2, -1, -1));
             }
@@ -531,7 +529,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         else { graphics.DrawLine(pen, r.Left, r.Top, r.Right, r.Top); graphics.DrawLine(pen, r.Left, r.Bottom, r.Right, r.Bottom); }
                     }
                     if (strip.Text.Length > 0)
-                        TextRenderer.DrawText(graphics, strip.Text, TextFont, new Point((int)r.Left + 2, (int)r.Top + 2), Color.Black);
+                        TextRenderer.DrawText(graphics, strip.Text, Font, new Point((int)r.Left + 2, (int)r.Top + 2), Color.Black);
                 }
 
             foreach (var series in area.GetSeries())
@@ -576,7 +574,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     if (bar.IsEmpty) continue;
                     using (var brush = new SolidBrush(series.Palette != ChartColorPalette.None ? Colors[i % Colors.Length] : color)) graphics.FillRectangle(brush, bar);
                     if (series.IsValueShownAsLabel)
-                        TextRenderer.DrawText(graphics, Axis.FormatTick(points[i].YValues[0]), TextFont, new Point((int)bar.Left, (int)bar.Top - TextFont.Height), Color.Black);
+                        TextRenderer.DrawText(graphics, Axis.FormatTick(points[i].YValues[0]), Font, new Point((int)bar.Left, (int)bar.Top - Font.Height), Color.Black);
                 }
             }
         }
@@ -622,11 +620,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
             if (axis.Title.Length > 0)
             {
-                var size = TextRenderer.MeasureText(axis.Title, TextFont);
+                var size = TextRenderer.MeasureText(axis.Title, Font);
                 if (axis.IsX)
                 {
                     float y = isOpposite ? bounds.Top : plot.Bottom + font.Height + 2 * Gap;
-                    TextRenderer.DrawText(graphics, axis.Title, TextFont, new Point((int)(plot.Left + (plot.Width - size.Width) / 2), (int)y), Color.Black);
+                    TextRenderer.DrawText(graphics, axis.Title, Font, new Point((int)(plot.Left + (plot.Width - size.Width) / 2), (int)y), Color.Black);
                 }
                 else
                 {
@@ -634,7 +632,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     float x = isOpposite ? bounds.Right - Gap : bounds.Left + Gap;
                     graphics.TranslateTransform(x, plot.Top + (plot.Height + (isOpposite ? -size.Width : size.Width)) / 2);
                     graphics.RotateTransform(isOpposite ? 90 : -90);
-                    using (var brush = new SolidBrush(Color.Black)) graphics.DrawString(axis.Title, TextFont, brush, 0, 0);
+                    using (var brush = new SolidBrush(Color.Black)) graphics.DrawString(axis.Title, Font, brush, 0, 0);
                     graphics.Restore(state);
                 }
             }
@@ -650,7 +648,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 foreach (var cell in row.Cells)
                 {
                     if (!row.IsHeader && cell.LegendCell.CellType == LegendCellType.SeriesSymbol) DrawSymbol(graphics, row.Item, cell.Bounds);
-                    else TextRenderer.DrawText(graphics, cell.Text, TextFont, cell.Bounds, ForeColor, Alignment(cell.LegendCell.Alignment) | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    else TextRenderer.DrawText(graphics, cell.Text, Font, cell.Bounds, ForeColor, Alignment(cell.LegendCell.Alignment) | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                 }
                 int separator = Separator(row);
                 if (separator > 0)

@@ -23,12 +23,6 @@ namespace ExcelLibrary.SpreadSheet
 
         public Cell this[int row, int column]
         {
-            get
-            {
-                SortedDictionary<int, Cell> cells;
-                Cell cell;
-                return Rows.TryGetValue(row, out cells) && cells.TryGetValue(column, out cell) ? cell : null;
-            }
             set
             {
                 SortedDictionary<int, Cell> cells;
