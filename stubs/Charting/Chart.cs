@@ -60,18 +60,23 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public void SaveImage(Stream imageStream, ChartImageFormat format)
         {
-            using (var bitmap = DrawToBitmap()) bitmap.Save(imageStream, format == ChartImageFormat.Bmp ? ImageFormat.Bmp : ImageFormat.Jpeg);
+            using (var bitmap = DrawToBitmap(1)) bitmap.Save(imageStream, format == ChartImageFormat.Bmp ? ImageFormat.Bmp : ImageFormat.Jpeg);
         }
 
         public void SaveImage(string imageFileName, ChartImageFormat format)
         {
-            using (var bitmap = DrawToBitmap()) bitmap.Save(imageFileName, format == ChartImageFormat.Bmp ? ImageFormat.Bmp : ImageFormat.Jpeg);
+            using (var bitmap = DrawToBitmap(1)) bitmap.Save(imageFileName, format == ChartImageFormat.Bmp ? ImageFormat.Bmp : ImageFormat.Jpeg);
         }
 
-        Bitmap DrawToBitmap()
+        /// <summary>The chart drawn on a bitmap scale times its size.</summary>
+        internal Bitmap DrawToBitmap(int scale)
         {
-            var bitmap = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
-            using (var graphics = Graphics.FromImage(bitmap)) Draw(graphics);
+            var bitmap = new Bitmap(Math.Max(1, Width * scale), Math.Max(1, Height * scale));
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.ScaleTransform(scale, scale);
+                Draw(graphics);
+            }
             return bitmap;
         }
 
@@ -96,6 +101,94 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             paintedVersion = Version;
             Draw(e.Graphics);
+            if (selectionArea != null)
+                using (var brush = new SolidBrush(Color.FromArgb(64, Color.SteelBlue))) e.Graphics.FillRectangle(brush, SelectionRectangle());
+        }
+
+        // ---------------------------------------------------------------------------------------
+        // Zoom: a left drag over the plot of an area whose CursorX (or CursorY) allows user
+        // selection selects a range, and zooms that area's X (or Y) axis to it on release. The
+        // reset button of a zoomed axis brings back its whole range.
+
+        ChartArea selectionArea;
+        bool isSelectingX, isSelectingY;
+        Point selectionStart, selectionEnd;
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+                foreach (var pair in GetLayout().Plots)
+                {
+                    var reset = ZoomResetButtons(pair.Key, pair.Value).FirstOrDefault(b => b.Item2.Contains(e.Location));
+                    if (reset != null) reset.Item1.ScaleView.ZoomReset();
+                    else if (pair.Value.Contains(e.Location) && (pair.Key.CursorX.IsUserSelectionEnabled || pair.Key.CursorY.IsUserSelectionEnabled))
+                    {
+                        selectionArea = pair.Key;
+                        isSelectingX = selectionArea.CursorX.IsUserSelectionEnabled;
+                        isSelectingY = selectionArea.CursorY.IsUserSelectionEnabled;
+                        selectionStart = selectionEnd = e.Location;
+                    }
+                    else continue;
+                    break;
+                }
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (selectionArea != null)
+            {
+                selectionEnd = e.Location;
+                Invalidate();
+            }
+            base.OnMouseMove(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            if (selectionArea != null && e.Button == MouseButtons.Left)
+            {
+                // A click that moves less than a few pixels selects nothing.
+                var selection = SelectionRectangle();
+                if (isSelectingX && selection.Width >= 3) Zoom(selectionArea.AxisX, selection.Left, selection.Right);
+                if (isSelectingY && selection.Height >= 3) Zoom(selectionArea.AxisY, selection.Bottom, selection.Top);
+                selectionArea = null;
+                Invalidate();
+            }
+            base.OnMouseUp(e);
+        }
+
+        static void Zoom(Axis axis, float start, float end)
+        {
+            double from = axis.PixelPositionToValue(start), to = axis.PixelPositionToValue(end);
+            if (axis.IsLogarithmic) axis.ScaleView.Zoom(Math.Pow(10, from), Math.Pow(10, to));
+            else axis.ScaleView.Zoom(from, to);
+        }
+
+        /// <summary>The range selected within the plot; an axis not being selected spans the plot.</summary>
+        RectangleF SelectionRectangle()
+        {
+            var plot = GetPlotRectangle(selectionArea);
+            float left = plot.Left, right = plot.Right, top = plot.Top, bottom = plot.Bottom;
+            if (isSelectingX)
+            {
+                left = Math.Max(plot.Left, Math.Min(selectionStart.X, selectionEnd.X));
+                right = Math.Min(plot.Right, Math.Max(selectionStart.X, selectionEnd.X));
+            }
+            if (isSelectingY)
+            {
+                top = Math.Max(plot.Top, Math.Min(selectionStart.Y, selectionEnd.Y));
+                bottom = Math.Min(plot.Bottom, Math.Max(selectionStart.Y, selectionEnd.Y));
+            }
+            return RectangleF.FromLTRB(left, top, Math.Max(left, right), Math.Max(top, bottom));
+        }
+
+        /// <summary>The reset button of each zoomed axis, at the bottom left of the plot, Y above X.</summary>
+        IEnumerable<Tuple<Axis, Rectangle>> ZoomResetButtons(ChartArea area, RectangleF plot)
+        {
+            int size = Font.Height;
+            if (area.AxisX.ScaleView.IsZoomed) yield return Tuple.Create(area.AxisX, new Rectangle((int)plot.Left, (int)plot.Bottom - size, size, size));
+            if (area.AxisY.ScaleView.IsZoomed) yield return Tuple.Create(area.AxisY, new Rectangle((int)plot.Left, (int)plot.Bottom - 2 * size, size, size));
         }
 
         // ---------------------------------------------------------------------------------------
@@ -441,7 +534,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             var place = Place(area, series, point);
             if (!place.HasValue) return RectangleF.Empty;
             var axisY = AxisYOf(area, series);
-            var range = axisY.GetRange();
+            var range = axisY.GetViewRange();
             double baseValue = axisY.IsLogarithmic ? range.Item1 : Math.Max(range.Item1, Math.Min(range.Item2, 0));
             float baseY = (float)axisY.ValueToPixelPosition(baseValue);
             float width = Math.Max(2, (float)(0.6 * Math.Abs(area.AxisX.ValueToPixelPosition(1) - area.AxisX.ValueToPixelPosition(0))));
@@ -481,7 +574,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal void Draw(Graphics graphics)
         {
             var current = GetLayout();
-            graphics.Clear(BackColor);
+            // Only the chart's own rectangle: on a printed page the program draws around it.
+            using (var brush = new SolidBrush(BackColor)) graphics.FillRectangle(brush, 0, 0, Width, Height);
             graphics.SmoothingMode = SmoothingMode.None;
             foreach (var pair in current.Areas)
                 DrawArea(graphics, pair.Key, pair.Value, current.Plots[pair.Key]);
@@ -489,10 +583,26 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 DrawLegend(graphics, box);
             foreach (var title in current.Titles)
             {
-                TextRenderer.DrawText(graphics, title.Item1.Text, Font, title.Item2, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordEllipsis);
+                DrawText(graphics, title.Item1.Text, Font, title.Item2, ForeColor, StringAlignment.Center, StringTrimming.EllipsisWord);
                 if (!title.Item1.BorderColor.IsEmpty)
                     using (var pen = new Pen(title.Item1.BorderColor)) graphics.DrawRectangle(pen, Rectangle.Inflate(title.Item2, -1, -1));
             }
+        }
+
+        // Text is drawn with Graphics.DrawString: TextRenderer draws nothing on Mono's printer
+        // graphics. The padding keeps the text where TextRenderer put it on the screen.
+        static void DrawText(Graphics graphics, string text, Font font, PointF at, Color color)
+        {
+            using (var brush = new SolidBrush(color)) graphics.DrawString(text, font, brush, at.X + 1, at.Y);
+        }
+
+        static void DrawText(Graphics graphics, string text, Font font, Rectangle bounds, Color color, StringAlignment alignment, StringTrimming trimming)
+        {
+            var padded = alignment == StringAlignment.Center ? bounds : Rectangle.FromLTRB(bounds.Left + 1, bounds.Top, bounds.Right - 4, bounds.Bottom);
+            padded.Offset(0, -1);
+            using (var brush = new SolidBrush(color))
+            using (var format = new StringFormat(StringFormatFlags.NoWrap) { Alignment = alignment, LineAlignment = StringAlignment.Center, Trimming = trimming })
+                graphics.DrawString(text, font, brush, padded, format);
         }
 
         static DashStyle DashOf(ChartDashStyle style)
@@ -529,7 +639,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         else { graphics.DrawLine(pen, r.Left, r.Top, r.Right, r.Top); graphics.DrawLine(pen, r.Left, r.Bottom, r.Right, r.Bottom); }
                     }
                     if (strip.Text.Length > 0)
-                        TextRenderer.DrawText(graphics, strip.Text, Font, new Point((int)r.Left + 2, (int)r.Top + 2), Color.Black);
+                        DrawText(graphics, strip.Text, Font, new PointF(r.Left + 2, r.Top + 2), Color.Black);
                 }
 
             foreach (var series in area.GetSeries())
@@ -540,6 +650,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 if (area.BorderDashStyle != ChartDashStyle.NotSet) graphics.DrawRectangle(pen, plot.Left, plot.Top, plot.Width, plot.Height);
             foreach (var axis in axes.Where(a => a.IsShown))
                 DrawAxis(graphics, axis, bounds, plot);
+            foreach (var button in ZoomResetButtons(area, plot))
+            {
+                var r = button.Item2;
+                graphics.FillRectangle(SystemBrushes.Control, r);
+                graphics.DrawRectangle(Pens.Black, r.X, r.Y, r.Width - 1, r.Height - 1);
+                graphics.DrawLine(Pens.Black, r.Left + 3, r.Top + r.Height / 2, r.Right - 4, r.Top + r.Height / 2);
+            }
         }
 
         void DrawSeries(Graphics graphics, ChartArea area, Series series, RectangleF plot)
@@ -573,8 +690,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     var bar = ColumnBounds(area, series, points[i], plot);
                     if (bar.IsEmpty) continue;
                     using (var brush = new SolidBrush(series.Palette != ChartColorPalette.None ? Colors[i % Colors.Length] : color)) graphics.FillRectangle(brush, bar);
+                    // The label stays inside the plot, over the bar's top where there is no room above it.
                     if (series.IsValueShownAsLabel)
-                        TextRenderer.DrawText(graphics, Axis.FormatTick(points[i].YValues[0]), Font, new Point((int)bar.Left, (int)bar.Top - Font.Height), Color.Black);
+                        DrawText(graphics, Axis.FormatTick(points[i].YValues[0]), Font, new PointF(bar.Left, Math.Max(plot.Top, bar.Top - Font.Height)), Color.Black);
                 }
             }
         }
@@ -615,7 +733,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     var place = axis.IsX
                         ? new Point((int)(at - size.Width / 2), (int)(isOpposite ? plot.Top - size.Height - 2 : plot.Bottom + 2))
                         : new Point((int)(isOpposite ? plot.Right + 3 : plot.Left - size.Width - 3), (int)(at - size.Height / 2));
-                    TextRenderer.DrawText(graphics, label.Item2, font, place, Color.Black);
+                    DrawText(graphics, label.Item2, font, place, Color.Black);
                 }
             }
             if (axis.Title.Length > 0)
@@ -624,7 +742,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 if (axis.IsX)
                 {
                     float y = isOpposite ? bounds.Top : plot.Bottom + font.Height + 2 * Gap;
-                    TextRenderer.DrawText(graphics, axis.Title, Font, new Point((int)(plot.Left + (plot.Width - size.Width) / 2), (int)y), Color.Black);
+                    DrawText(graphics, axis.Title, Font, new PointF(plot.Left + (plot.Width - size.Width) / 2, y), Color.Black);
                 }
                 else
                 {
@@ -648,7 +766,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 foreach (var cell in row.Cells)
                 {
                     if (!row.IsHeader && cell.LegendCell.CellType == LegendCellType.SeriesSymbol) DrawSymbol(graphics, row.Item, cell.Bounds);
-                    else TextRenderer.DrawText(graphics, cell.Text, Font, cell.Bounds, ForeColor, Alignment(cell.LegendCell.Alignment) | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    else DrawText(graphics, cell.Text, Font, cell.Bounds, ForeColor, Alignment(cell.LegendCell.Alignment), StringTrimming.EllipsisCharacter);
                 }
                 int separator = Separator(row);
                 if (separator > 0)
@@ -660,11 +778,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 using (var pen = new Pen(box.Legend.BorderColor)) graphics.DrawRectangle(pen, box.Bounds);
         }
 
-        static TextFormatFlags Alignment(ContentAlignment alignment)
+        static StringAlignment Alignment(ContentAlignment alignment)
         {
-            if (alignment == ContentAlignment.MiddleLeft || alignment == ContentAlignment.TopLeft || alignment == ContentAlignment.BottomLeft) return TextFormatFlags.Left;
-            if (alignment == ContentAlignment.MiddleRight || alignment == ContentAlignment.TopRight || alignment == ContentAlignment.BottomRight) return TextFormatFlags.Right;
-            return TextFormatFlags.HorizontalCenter;
+            if (alignment == ContentAlignment.MiddleLeft || alignment == ContentAlignment.TopLeft || alignment == ContentAlignment.BottomLeft) return StringAlignment.Near;
+            if (alignment == ContentAlignment.MiddleRight || alignment == ContentAlignment.TopRight || alignment == ContentAlignment.BottomRight) return StringAlignment.Far;
+            return StringAlignment.Center;
         }
 
         void DrawSymbol(Graphics graphics, LegendItem item, Rectangle bounds)

@@ -173,9 +173,26 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public bool IsUserSelectionEnabled { get; set; }
     }
 
+    /// <summary>
+    /// The part of an axis in view. A range selected on the chart zooms it; Axis.Minimum and
+    /// Maximum keep the whole range.
+    /// </summary>
     public class AxisScaleView : ChartElement
     {
         public double SmallScrollMinSize { get; set; }
+
+        internal bool IsZoomed { get; private set; }
+        internal double ViewMinimum { get; private set; }
+        internal double ViewMaximum { get; private set; }
+
+        internal void Zoom(double viewStart, double viewEnd)
+        {
+            ViewMinimum = Math.Min(viewStart, viewEnd);
+            ViewMaximum = Math.Max(viewStart, viewEnd);
+            IsZoomed = Changed(true);
+        }
+
+        internal void ZoomReset() { IsZoomed = Changed(false); }
     }
 
     public class Grid : ChartElement
@@ -241,8 +258,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal bool IsSecondary { get; private set; }
         internal ChartArea Area { get { return area; } }
 
-        public double Minimum { get { return GetRange().Item1; } set { minimum = Changed(value); } }
-        public double Maximum { get { return GetRange().Item2; } set { maximum = Changed(value); } }
+        // A range set by the program replaces the zoomed view.
+        public double Minimum { get { return GetRange().Item1; } set { minimum = value; ScaleView.ZoomReset(); } }
+        public double Maximum { get { return GetRange().Item2; } set { maximum = value; ScaleView.ZoomReset(); } }
         public string Title { get { return title; } set { title = Changed(value ?? string.Empty); } }
         public AxisEnabled Enabled { get { return enabled; } set { enabled = Changed(value); } }
         public double Interval { get { return interval; } set { interval = Changed(value); } }
@@ -279,6 +297,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
             if (rangeVersion != Chart.Version) range = ComputeRange();
             rangeVersion = Chart.Version;
             return range;
+        }
+
+        /// <summary>The range shown: the zoomed view, or else the range in use.</summary>
+        internal Tuple<double, double> GetViewRange()
+        {
+            return ScaleView.IsZoomed ? Tuple.Create(ScaleView.ViewMinimum, ScaleView.ViewMaximum) : GetRange();
         }
 
         Tuple<double, double> ComputeRange()
@@ -333,7 +357,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Where the value lies along the axis, from 0 at the minimum to 1 at the maximum.</summary>
         internal double Fraction(double value, bool isLogValue)
         {
-            var range = GetRange();
+            var range = GetViewRange();
             if (IsLogarithmic)
             {
                 double low = Math.Log10(range.Item1), high = Math.Log10(range.Item2);
@@ -353,7 +377,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             var plot = PlotRectangle;
             double fraction = IsX ? (position - plot.Left) / plot.Width : (plot.Bottom - position) / plot.Height;
-            var range = GetRange();
+            var range = GetViewRange();
             if (IsLogarithmic)
             {
                 double low = Math.Log10(range.Item1), high = Math.Log10(range.Item2);
@@ -383,7 +407,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>The values at which labels and grid lines go.</summary>
         internal double[] GetTicks()
         {
-            var range = GetRange();
+            var range = GetViewRange();
             var ticks = new List<double>();
             if (IsLogarithmic)
             {
@@ -612,14 +636,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         internal PrintingManager(Chart chart) { this.chart = chart; }
 
-        /// <summary>Draws the chart scaled into the rectangle.</summary>
+        /// <summary>
+        /// Draws the chart scaled into the rectangle, from a bitmap three times its size: Mono's
+        /// printer graphics place text without converting its page unit.
+        /// </summary>
         public void PrintPaint(Graphics graphics, Rectangle position)
         {
-            var state = graphics.Save();
-            graphics.TranslateTransform(position.X, position.Y);
-            graphics.ScaleTransform((float)position.Width / Math.Max(1, chart.Width), (float)position.Height / Math.Max(1, chart.Height));
-            chart.Draw(graphics);
-            graphics.Restore(state);
+            using (var bitmap = chart.DrawToBitmap(3)) graphics.DrawImage(bitmap, position);
         }
     }
 }
