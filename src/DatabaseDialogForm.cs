@@ -133,7 +133,11 @@ namespace Deep
                 string sqlExceptionMessage = Database.CreateDatabase(directoryPath);
 
                 if (string.IsNullOrWhiteSpace(sqlExceptionMessage))
+                {
                     DatabasePath = directoryPath;
+                    SearchDatabase();
+                    new UserFile().DatabaseDialogDatabasePathName = DatabasePath;
+                }
                 else
                     MessageBox.Show(sqlExceptionMessage + "\n\nCheck directory location", "Creating new database", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, 0);
             }

@@ -334,7 +334,7 @@ namespace Deep
             // NaN leaves the cell blank, so the legend and GetParameter show no value instead of
             // "NaN".
             item.Cells.Add(LegendCellType.Text, !double.IsNaN(value) ? value.ToString("g4", CultureInfo.CurrentCulture) : string.Empty, ContentAlignment.MiddleRight);
-            item.ToolTip = UseExponentialFit ? "y = -2 * m0 * e ^ (x / t) +c" : "y = m * x + c";
+            item.ToolTip = UseExponentialFit ? "y = -2 * m0 * e ^ (-x / t) +c" : "y = m * x + c";
             ResultsLegend.CustomItems.Add(item);
         }
 
@@ -617,7 +617,7 @@ namespace Deep
                 // rounded values.
                 CalibrationTextBox.Text =
                     "-2 * " + ResultsLegend.CustomItems[2].Cells[1].Text +
-                    " * e ^ (x * " + ResultsLegend.CustomItems[3].Cells[1].Text +
+                    " * e ^ (-x * " + ResultsLegend.CustomItems[3].Cells[1].Text +
                     ") + " + ResultsLegend.CustomItems[1].Cells[1].Text;
             }
             else

@@ -120,6 +120,8 @@ namespace TestDeep
                 Assert.IsTrue(File.Exists(Path.Combine(created, "AMR.DB")));
                 Assert.IsTrue(Directory.Exists(Path.Combine(created, "files")));
                 Assert.AreEqual(created, Database.DatabasePath);
+                Assert.IsEmpty(Names(dialog));
+                Assert.AreEqual(created, new UserFile().DatabaseDialogDatabasePathName);
 
                 Driver.AnswerFolderDialog(browser, filled);
                 Driver.AnswerMessageBox();

@@ -65,7 +65,10 @@ namespace TestDeep
 
                 Driver.Click(resultsChart, Driver.Find(resultsChart, h => h.ChartElementType == ChartElementType.LegendItem));
                 Driver.ClickMenu(Menu(results, "LegendContextMenu"), "CopyCalibrationToClipboardMenuItem");
-                StringAssert.StartsWith("-2 * ", Clipboard.GetText());
+                // The copied calibration gives the drawn curve.
+                var calibration = new Evaluator(name => name == "x" ? 100 : name == "e" ? Math.E : double.NaN);
+                Assert.IsTrue(calibration.Evaluate(Clipboard.GetText()), calibration.ReasonForFailure);
+                Assert.AreEqual(resultsChart.Series["Line"].Points.Single(p => p.XValue == 100).YValues[0], calibration.Result, 0.5);
 
                 Driver.AnswerDialog<ResultsFittingForm>(f => { f.InversionMethod = InversionMethod.Unreg; f.MinimumT1 = 1; f.MaximumT1 = 10000; });
                 Driver.ClickMenu(Menu(results, "ChartContextMenu"), "DistributedExponentialsFitMenuItem");
