@@ -574,8 +574,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal void Draw(Graphics graphics)
         {
             var current = GetLayout();
-            // Only the chart's own rectangle: on a printed page the program draws around it.
-            using (var brush = new SolidBrush(BackColor)) graphics.FillRectangle(brush, 0, 0, Width, Height);
+            graphics.Clear(BackColor);
             graphics.SmoothingMode = SmoothingMode.None;
             foreach (var pair in current.Areas)
                 DrawArea(graphics, pair.Key, pair.Value, current.Plots[pair.Key]);
@@ -583,26 +582,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 DrawLegend(graphics, box);
             foreach (var title in current.Titles)
             {
-                DrawText(graphics, title.Item1.Text, Font, title.Item2, ForeColor, StringAlignment.Center, StringTrimming.EllipsisWord);
+                TextRenderer.DrawText(graphics, title.Item1.Text, Font, title.Item2, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordEllipsis);
                 if (!title.Item1.BorderColor.IsEmpty)
                     using (var pen = new Pen(title.Item1.BorderColor)) graphics.DrawRectangle(pen, Rectangle.Inflate(title.Item2, -1, -1));
             }
-        }
-
-        // Text is drawn with Graphics.DrawString: TextRenderer draws nothing on Mono's printer
-        // graphics. The padding keeps the text where TextRenderer put it on the screen.
-        static void DrawText(Graphics graphics, string text, Font font, PointF at, Color color)
-        {
-            using (var brush = new SolidBrush(color)) graphics.DrawString(text, font, brush, at.X + 1, at.Y);
-        }
-
-        static void DrawText(Graphics graphics, string text, Font font, Rectangle bounds, Color color, StringAlignment alignment, StringTrimming trimming)
-        {
-            var padded = alignment == StringAlignment.Center ? bounds : Rectangle.FromLTRB(bounds.Left + 1, bounds.Top, bounds.Right - 4, bounds.Bottom);
-            padded.Offset(0, -1);
-            using (var brush = new SolidBrush(color))
-            using (var format = new StringFormat(StringFormatFlags.NoWrap) { Alignment = alignment, LineAlignment = StringAlignment.Center, Trimming = trimming })
-                graphics.DrawString(text, font, brush, padded, format);
         }
 
         static DashStyle DashOf(ChartDashStyle style)
@@ -639,7 +622,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         else { graphics.DrawLine(pen, r.Left, r.Top, r.Right, r.Top); graphics.DrawLine(pen, r.Left, r.Bottom, r.Right, r.Bottom); }
                     }
                     if (strip.Text.Length > 0)
-                        DrawText(graphics, strip.Text, Font, new PointF(r.Left + 2, r.Top + 2), Color.Black);
+                        TextRenderer.DrawText(graphics, strip.Text, Font, new Point((int)r.Left + 2, (int)r.Top + 2), Color.Black);
                 }
 
             foreach (var series in area.GetSeries())
@@ -692,7 +675,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     using (var brush = new SolidBrush(series.Palette != ChartColorPalette.None ? Colors[i % Colors.Length] : color)) graphics.FillRectangle(brush, bar);
                     // The label stays inside the plot, over the bar's top where there is no room above it.
                     if (series.IsValueShownAsLabel)
-                        DrawText(graphics, Axis.FormatTick(points[i].YValues[0]), Font, new PointF(bar.Left, Math.Max(plot.Top, bar.Top - Font.Height)), Color.Black);
+                        TextRenderer.DrawText(graphics, Axis.FormatTick(points[i].YValues[0]), Font, new Point((int)bar.Left, (int)Math.Max(plot.Top, bar.Top - Font.Height)), Color.Black);
                 }
             }
         }
@@ -733,7 +716,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     var place = axis.IsX
                         ? new Point((int)(at - size.Width / 2), (int)(isOpposite ? plot.Top - size.Height - 2 : plot.Bottom + 2))
                         : new Point((int)(isOpposite ? plot.Right + 3 : plot.Left - size.Width - 3), (int)(at - size.Height / 2));
-                    DrawText(graphics, label.Item2, font, place, Color.Black);
+                    TextRenderer.DrawText(graphics, label.Item2, font, place, Color.Black);
                 }
             }
             if (axis.Title.Length > 0)
@@ -742,7 +725,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 if (axis.IsX)
                 {
                     float y = isOpposite ? bounds.Top : plot.Bottom + font.Height + 2 * Gap;
-                    DrawText(graphics, axis.Title, Font, new PointF(plot.Left + (plot.Width - size.Width) / 2, y), Color.Black);
+                    TextRenderer.DrawText(graphics, axis.Title, Font, new Point((int)(plot.Left + (plot.Width - size.Width) / 2), (int)y), Color.Black);
                 }
                 else
                 {
@@ -766,7 +749,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 foreach (var cell in row.Cells)
                 {
                     if (!row.IsHeader && cell.LegendCell.CellType == LegendCellType.SeriesSymbol) DrawSymbol(graphics, row.Item, cell.Bounds);
-                    else DrawText(graphics, cell.Text, Font, cell.Bounds, ForeColor, Alignment(cell.LegendCell.Alignment), StringTrimming.EllipsisCharacter);
+                    else TextRenderer.DrawText(graphics, cell.Text, Font, cell.Bounds, ForeColor, Alignment(cell.LegendCell.Alignment) | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                 }
                 int separator = Separator(row);
                 if (separator > 0)
@@ -778,11 +761,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 using (var pen = new Pen(box.Legend.BorderColor)) graphics.DrawRectangle(pen, box.Bounds);
         }
 
-        static StringAlignment Alignment(ContentAlignment alignment)
+        static TextFormatFlags Alignment(ContentAlignment alignment)
         {
-            if (alignment == ContentAlignment.MiddleLeft || alignment == ContentAlignment.TopLeft || alignment == ContentAlignment.BottomLeft) return StringAlignment.Near;
-            if (alignment == ContentAlignment.MiddleRight || alignment == ContentAlignment.TopRight || alignment == ContentAlignment.BottomRight) return StringAlignment.Far;
-            return StringAlignment.Center;
+            if (alignment == ContentAlignment.MiddleLeft || alignment == ContentAlignment.TopLeft || alignment == ContentAlignment.BottomLeft) return TextFormatFlags.Left;
+            if (alignment == ContentAlignment.MiddleRight || alignment == ContentAlignment.TopRight || alignment == ContentAlignment.BottomRight) return TextFormatFlags.Right;
+            return TextFormatFlags.HorizontalCenter;
         }
 
         void DrawSymbol(Graphics graphics, LegendItem item, Rectangle bounds)
