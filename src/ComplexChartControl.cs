@@ -155,8 +155,6 @@ namespace Deep
             get => phaseZoneZeroIntercept;
             set
             {
-                value = double.NaN;
-
                 phaseZoneZeroIntercept = value;
                 PhaseLegendItem.Cells[3].Text = !double.IsNaN(value) ? value.ToString("g4", CultureInfo.CurrentCulture) : string.Empty;
             }

@@ -152,8 +152,8 @@ namespace Deep
         {
             // Ensure this form is not off screen.
             this.Location = new System.Drawing.Point(
-                Math.Min(this.Location.X, SystemInformation.VirtualScreen.Width - this.Width),
-                Math.Min(this.Location.Y, SystemInformation.VirtualScreen.Height - this.Height));
+                Math.Min(this.Location.X, SystemInformation.VirtualScreen.Right - this.Width),
+                Math.Min(this.Location.Y, SystemInformation.VirtualScreen.Bottom - this.Height));
         }
 
         /// <summary>

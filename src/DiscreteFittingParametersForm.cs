@@ -89,7 +89,7 @@ namespace Deep {
         /// With StartPosition Manual, the caller's Location is kept but pulled back so the right
         /// and bottom edges stay within the virtual screen.
         /// </summary>
-        private void DiscreteFittingParametersFormLoad(object sender, EventArgs e) {Location = new Point(Math.Min(Location.X, SystemInformation.VirtualScreen.Width - this.Width), Math.Min(Location.Y, SystemInformation.VirtualScreen.Height - this.Height));}
+        private void DiscreteFittingParametersFormLoad(object sender, EventArgs e) {Location = new Point(Math.Min(Location.X, SystemInformation.VirtualScreen.Right - this.Width), Math.Min(Location.Y, SystemInformation.VirtualScreen.Bottom - this.Height));}
         private void NoRotationRadioButtonClick(object sender, EventArgs e) { RotationMethod = RotationMethod.None; }
         private void UserDefinedAngleRadioButtonClick(object sender, EventArgs e) { RotationMethod = RotationMethod.Angle; }
         private void UserDefinedWidthRadioButtonClick(object sender, EventArgs e) { RotationMethod = RotationMethod.Width; }

@@ -231,7 +231,7 @@ namespace Deep
 			// rises with x. The lookups in CalculateBulkVolumeIrreducible and
 			// CalculateCursorXFromCursorY rely on this order.
 			var points = data.Select((Tuple<double, double> t) => new Tuple<double, double>(t.Item1, t.Item2)).OrderBy((Tuple<double, double> a) => a.Item1).ToArray();
-			var total = points.Sum((Tuple<double, double> a) => a.Item2);
+			var total = points.Sum((Tuple<double, double> a) => double.IsNaN(a.Item2) ? 0 : a.Item2);
 			var volume = 0.0;
 			var sum01 = 0.0;
 			var sum02 = 0.0;
@@ -264,12 +264,12 @@ namespace Deep
 			// Counts every input point, including those filtered out above.
 			NumberOfPoints = points.Length;
 
-			if (points.Length > 0)
+			if (DistributionSeries.Points.Count > 0)
 			{
-				var minimumPoint = MinimumPoint = points.First().Item1;
-				var maximumPoint = MaximumPoint = points.Last().Item1;
-				// The axis is widened out to whole decades. For min 0.3 and max 2500 the range
-				// becomes 0.1 to 10000. A non-positive first x gives a NaN bound here.
+				var minimumPoint = MinimumPoint = DistributionSeries.Points.First().XValue;
+				var maximumPoint = MaximumPoint = DistributionSeries.Points.Last().XValue;
+				// The axis is widened out to whole decades of the plotted points. For min 0.3 and
+				// max 2500 the range becomes 0.1 to 10000.
 				DistributionAxisX.Minimum = Math.Pow(10, Math.Floor(Math.Log10(minimumPoint)));
 				DistributionAxisX.Maximum = Math.Pow(10, Math.Ceiling(Math.Log10(maximumPoint)));
 			}
@@ -287,10 +287,9 @@ namespace Deep
 			// divided by sigma cubed. It goes NaN or infinite when volume is 1 or 2 or sigma2 is
 			// zero, and the legend then shows an empty cell.
 			Skew = volume / (volume - 1) / (volume - 2) * (sum03 - 3 * sum01 * sum02 / volume + 2 * sum01 * sum01 * sum01 / volume / volume) / sigma2 / sigma2 / sigma2;
-			// Geometric mean of x weighted by amplitude. total counts every input point, including
-			// those skipped by the filter, while sum01 counts only the kept ones. With amplitudes
-			// 1 and 3 at x = 1 and 100, this gives 10^((0+3*2)/4) ≈ 31.6.
-			LogMean = Math.Pow(10, sum01 / total);
+			// Geometric mean of x weighted by amplitude over the kept points. With amplitudes 1
+			// and 3 at x = 1 and 100, this gives 10^((0+3*2)/4) ≈ 31.6.
+			LogMean = Math.Pow(10, sum01 / volume);
 			// Cut-off and cursor figures are recomputed here because they read IntegralSeries,
 			// which was only just filled. Setting them earlier would read the old or empty series.
 			CalculateBulkVolumeIrreducible();

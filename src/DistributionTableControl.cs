@@ -170,9 +170,11 @@ namespace Deep {
                 }
                 rows.Add(row.ToArray());
 
-                // Each block is stacked side by side, so the row count is the longest of them;
-                // shorter blocks are padded with empty cells to keep later columns aligned.
-                var maxCount = new[] { seriesData.Length, paramData.Length, distParamData.Length, fittedData.Length, distributionTableControl == null ? 0 : distributionTableControl.TableDataGridView.Rows.Count - 1 }.Max();
+                // Each block is stacked side by side, so the row count is the longest of them (the
+                // distribution parameters with their four summary rows, and each other-parameters
+                // block included); shorter blocks are padded with empty cells to keep later
+                // columns aligned.
+                var maxCount = new[] { seriesData.Length, paramData.Length, distParamData.Length + (distributionTableControl == null ? 0 : 4), fittedData.Length, distributionTableControl == null ? 0 : distributionTableControl.TableDataGridView.Rows.Count - 1 }.Concat(modParamData.Select(m => m.GetParameters().Length)).Max();
                 for (var i = 0; i < maxCount; i++) {
                     row.Clear();
                     if (i < seriesData.Length) {

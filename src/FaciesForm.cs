@@ -107,8 +107,7 @@ namespace Deep
         /// <summary>
         /// Builds a table with a title row, a row of series names, a row of column headings, and
         /// then one row for each point index. Each series fills two columns, X and Y, and shorter
-        /// series are padded with empty cells. If there are no series, Max throws on the empty
-        /// sequence.
+        /// series are padded with empty cells. With no series the table has no point rows.
         /// </summary>
         private string[][] GetDataAsTable()
         {
@@ -140,8 +139,9 @@ namespace Deep
 
             captions.Clear();
 
-            // Max is evaluated again on each pass; the number of rows equals the longest series.
-            for (int i = 0; i < FaciesChart.Series.Max(s => s.Points.Count); i++)
+            // Max is evaluated again on each pass; the number of rows equals the longest series,
+            // none without series.
+            for (int i = 0; i < FaciesChart.Series.Select(s => s.Points.Count).DefaultIfEmpty().Max(); i++)
             {
                 foreach (var series in FaciesChart.Series)
                 {

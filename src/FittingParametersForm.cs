@@ -203,7 +203,7 @@ namespace Deep
 		{
 			// StartPosition is Manual, so the stored location is clamped to keep the right and
 			// bottom edges inside the virtual screen.
-			Location = new Point(Math.Min(Location.X,SystemInformation.VirtualScreen.Width-Width),Math.Min(Location.Y,SystemInformation.VirtualScreen.Height-Height));
+			Location = new Point(Math.Min(Location.X,SystemInformation.VirtualScreen.Right-Width),Math.Min(Location.Y,SystemInformation.VirtualScreen.Bottom-Height));
 			UserFile userFile = new UserFile();
 			RotationMethod = userFile.FittingParametersRotationMethod;
 			RotationAngleRadians = userFile.FittingParametersRotationAngle;
@@ -414,8 +414,8 @@ namespace Deep
 		}
 		private void OkButtonClick(object sender, EventArgs e)
 		{
-			// abort
-			if(MinimumT2ms >= MaximumT2ms)
+			// abort unless 0 < minimum < maximum; an empty box reads as NaN
+			if(!(MinimumT2ms > 0 && MinimumT2ms < MaximumT2ms))
 			{
 				MinimumT2msTextBox.BackColor = Color.Pink;
 				MaximumT2msTextBox.BackColor = Color.Pink;

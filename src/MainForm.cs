@@ -499,7 +499,7 @@ namespace Deep
                             {
                                 // The loaded image is copied into a new Bitmap. A file deleted
                                 // between the listing and the load is skipped silently.
-                                imagesControl.AddImage(new Bitmap(Image.FromFile(f)));
+                                using (var image = Image.FromFile(f)) imagesControl.AddImage(new Bitmap(image));
                             }
                             catch (FileNotFoundException)
                             {
@@ -681,7 +681,7 @@ namespace Deep
                                     {
                                         // A missing image file is skipped without stopping the
                                         // sequence.
-                                        imagesControl.AddImage(new Bitmap(Image.FromFile(Path.Combine(directory.value, image.value))));
+                                        using (var source = Image.FromFile(Path.Combine(directory.value, image.value))) imagesControl.AddImage(new Bitmap(source));
                                     }
                                     catch (FileNotFoundException)
                                     {
@@ -1905,7 +1905,7 @@ namespace Deep
                 using (var stream = new MemoryStream())
                 {
                     chart.SaveImage(stream, ChartImageFormat.Bmp);
-                    Clipboard.SetImage(new Bitmap(stream));
+                    using (var bitmap = new Bitmap(stream)) Clipboard.SetImage(bitmap);
                 }
             }
         }
@@ -2031,6 +2031,7 @@ namespace Deep
             e.Graphics.DrawString(date, font, Brushes.Black, e.MarginBounds.Right - dateSize.Width, e.MarginBounds.Top);
             e.Graphics.DrawString(program, font, Brushes.Black, e.MarginBounds.Left, e.MarginBounds.Bottom - programSize.Height);
             e.Graphics.DrawString(website, font, Brushes.Black, e.MarginBounds.Right - websiteSize.Width, e.MarginBounds.Bottom - websiteSize.Height);
+            font.Dispose();
             e.Graphics.PageUnit = GraphicsUnit.Pixel;
             // Margins are in hundredths of an inch. After switching to pixel units, each
             // coordinate is multiplied by DPI/100. Example: 600 dpi gives a factor of 6.
@@ -2043,7 +2044,7 @@ namespace Deep
             var bounds = new Rectangle((int)(margins.Left * dpiX), (int)((e.MarginBounds.Top + userSize.Height) * dpiY), (int)(e.MarginBounds.Width * dpiX), (int)((e.MarginBounds.Height - userSize.Height - programSize.Height) * dpiY));
             if (printChart != null)
                 printChart.Printing.PrintPaint(e.Graphics, bounds);
-            e.Graphics.DrawRectangle(new Pen(Color.Black, 1), bounds);
+            using (var pen = new Pen(Color.Black, 1)) e.Graphics.DrawRectangle(pen, bounds);
         }
     }
 }

@@ -321,7 +321,10 @@ namespace Deep
 
         public void ClearResults()
         {
-            ResultsChart.Series.Clear();
+            // The fitted line's series stays, emptied; the results' series go.
+            foreach (var series in ResultsChart.Series.Where(s => s != LineSeries).ToArray())
+                ResultsChart.Series.Remove(series);
+            LineSeries.Points.Clear();
             AxisX.Title = AxisY.Title = string.Empty;
             ClearParameters();
         }

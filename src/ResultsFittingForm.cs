@@ -82,8 +82,8 @@ namespace Deep
             // Pulls a remembered position back so the bottom-right corner stays on the virtual
             // screen; a form 400 wide at X 1800 on a 1920-wide screen moves to X 1520.
             this.Location = new Point(
-                Math.Min(this.Location.X, SystemInformation.VirtualScreen.Width - this.Width),
-                Math.Min(this.Location.Y, SystemInformation.VirtualScreen.Height - this.Height));
+                Math.Min(this.Location.X, SystemInformation.VirtualScreen.Right - this.Width),
+                Math.Min(this.Location.Y, SystemInformation.VirtualScreen.Bottom - this.Height));
 
             var userFile = new UserFile();
 

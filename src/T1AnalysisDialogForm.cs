@@ -109,11 +109,11 @@ namespace Deep {
 
 		private
 		void T1AnalysisDialogFormLoad(object sender, EventArgs e) {
-			// Pulls the dialog back so its right and bottom edges stay within the virtual screen
-			// width and height when a stored location would push it off screen.
+			// Pulls the dialog back so its right and bottom edges stay within the virtual screen's
+			// right and bottom edges when a stored location would push it off screen.
 			Location = new Point(
-				Math.Min(Location.X, SystemInformation.VirtualScreen.Width  - Width),
-				Math.Min(Location.Y, SystemInformation.VirtualScreen.Height - Height)
+				Math.Min(Location.X, SystemInformation.VirtualScreen.Right  - Width),
+				Math.Min(Location.Y, SystemInformation.VirtualScreen.Bottom - Height)
 			);
 
 			// Loads stored settings each time the dialog opens, so Cancel leaves the stored values

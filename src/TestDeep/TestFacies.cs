@@ -43,7 +43,8 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 12: NMR facies shows the distribution the distributed fit gave each sample.
+        /// Job 12: NMR facies shows the distribution the distributed fit gave each sample; before
+        /// any fit its data copy holds the headings alone.
         /// </summary>
         [Test]
         public void TestNmrFaciesShowsTheFittedDistributions()
@@ -52,6 +53,11 @@ namespace TestDeep
             using (var main = Driver.Start())
             {
                 var samples = Driver.LoadNmr(main, Driver.WriteSample(folder, "core1", Driver.Decay(1, 0.005)), Driver.WriteSample(folder, "core2", Driver.Decay(1, 0.05)));
+                Driver.ClickMenu(main.MainMenuStrip.Items, "FaciesMenuItem", "NmrFaciesMenuItem");
+                var empty = Application.OpenForms.OfType<FaciesForm>().Single();
+                Driver.ClickMenu(Driver.Field<ContextMenuStrip>(empty, "FaciesContextMenu").Items, "CopyDataToClipboardMenuItem");
+                Assert.AreEqual(3, Clipboard.GetText().Split(new[] { "\r\n" }, System.StringSplitOptions.None).Length);
+                empty.Close();
                 var chart = Driver.Panel<NmrComplexDataModalityControl>(samples[0]).ComplexChartControl;
                 Driver.AnswerDialog<FittingParametersForm>(f => f.InversionMethod = InversionMethod.Smoothing);
                 Driver.ClickMenu(Driver.Field<ContextMenuStrip>(chart, "OptionsContextMenu").Items, "DistributedExponentialMenuItem");

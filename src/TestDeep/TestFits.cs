@@ -64,6 +64,21 @@ namespace TestDeep
             }
         }
 
+        /// <summary>The fitting dialog keeps its settings unless 0 &lt; minimum T2 &lt; maximum T2.</summary>
+        [Test]
+        public void TestFittingDialogRefusesAnEmptyMinimumT2()
+        {
+            TestSettings.Clear();
+            using (var form = new FittingParametersForm())
+            {
+                form.Show();
+                Driver.Field<TextBox>(form, "MinimumT2msTextBox").Text = "";
+                Driver.Field<Button>(form, "OkButton").PerformClick();
+                Assert.AreNotEqual(DialogResult.OK, form.DialogResult);
+                Assert.IsFalse(double.IsNaN(new UserFile().FittingParametersMinimumT2ms));
+            }
+        }
+
         /// <summary>
         /// Job 8: the discrete fit of one exponential with an offset gives its time constant,
         /// amplitude and DC offset, and chi-squared under "Chi sq".

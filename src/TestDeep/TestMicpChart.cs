@@ -43,7 +43,8 @@ namespace TestDeep
 
         /// <summary>
         /// A cut-off of 0 or below and a saturation outside 0..100 are ignored; BVI is the
-        /// integral at the last point up to the cut-off.
+        /// integral at the last point up to the cut-off; a point at x = 0 counts in the total
+        /// but not on the axis, and a NaN amplitude in neither.
         /// </summary>
         [Test]
         public void TestCutoffAndSaturationLimits()
@@ -59,6 +60,11 @@ namespace TestDeep
                 micp.LowCursorY = 150;
                 Assert.AreEqual(50, micp.LowCursorY);
                 Assert.AreEqual(2, micp.GetParameter("VSL"));
+
+                micp.Clear();
+                micp.AddData(new[] { Tuple.Create(0.0, 1.0), Tuple.Create(1.0, 1.0), Tuple.Create(2.0, double.NaN), Tuple.Create(10.0, 2.0) });
+                Assert.AreEqual(0.25, micp.BulkVolumeIrreducible);
+                Assert.AreEqual(1, Driver.ChartOf(micp).ChartAreas["Distribution"].AxisX.Minimum);
             }
         }
     }

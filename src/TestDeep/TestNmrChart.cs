@@ -82,7 +82,7 @@ namespace TestDeep
 
         /// <summary>
         /// The last visible series can't be hidden; a zone below 0 becomes 0 and NaN leaves it; the
-        /// rotation is held to -π..π.
+        /// zone's phase line gives its zero intercept; the rotation is held to -π..π.
         /// </summary>
         [Test]
         public void TestChartLimits()
@@ -99,6 +99,8 @@ namespace TestDeep
                 Assert.AreEqual(3, chart.ZonePosition);
                 chart.ZonePosition = -2;
                 Assert.AreEqual(0, chart.ZonePosition);
+                chart.ZoneWidth = 4;
+                Assert.AreEqual(0, chart.GetNmrParameter("PHASE.zerointercept"), 1e-12);
 
                 chart.PhaseRotation = 5;
                 Assert.AreEqual(Math.PI, chart.PhaseRotation);

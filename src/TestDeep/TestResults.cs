@@ -105,8 +105,8 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// The linear fit leaves out excluded points, and under log axes points at or below 0
-        /// are not plotted.
+        /// The linear fit leaves out excluded points, under log axes points at or below 0 are
+        /// not plotted, and after the results are cleared the fit draws its line again.
         /// </summary>
         [Test]
         public void TestFitLeavesOutExcludedAndUnplottablePoints()
@@ -124,6 +124,12 @@ namespace TestDeep
                 results.UseLogarithmicAxes = true;
                 results.SetResult("e", -1, 5, "");
                 Assert.IsFalse(results.GetResults().Any(r => r.Item2 == "e"));
+
+                results.ClearResults();
+                results.SetResult("f", 1, 3, "");
+                results.SetResult("g", 2, 5, "");
+                results.CalculateFit();
+                Assert.AreEqual(2, Driver.ChartOf(results).Series["Line"].Points.Count);
             }
         }
     }
