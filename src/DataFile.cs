@@ -242,9 +242,9 @@ namespace Deep
             // Parameters is rebuilt on every access, so it is read once here.
             Dictionary<string, string> pa = Parameters;
 
-            // A missing or unparsable TAU falls back to a step of 1.0. TryParse uses the current
-            // culture's number format.
-            if (!pa.ContainsKey("TAU") || !double.TryParse(pa["TAU"], out tau))
+            // A missing or unparsable TAU falls back to a step of 1.0. The file writes it with a
+            // '.' decimal point, whatever the current culture.
+            if (!pa.ContainsKey("TAU") || !double.TryParse(pa["TAU"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out tau))
                 tau = 1.0;
 
             // Even harmonics double the point spacing
@@ -258,12 +258,13 @@ namespace Deep
             // Frequency, real/imaginary
             var localdata = new Tuple<double, Complex>[data.Count];
 
-            // Convert data
+            // Convert data, in index order; a skipped index leaves no gap in the array
+            var n = 0;
             foreach (var kvp in data.OrderBy((kvp) => kvp.Key))
             {
                 // Frequency is (index + 1) * tau * 2 * scaling / 1e6. For example, index 0 with
                 // tau 1000 and an EVEN entry gives 1 * 1000 * 2 * 2 / 1e6 = 0.004.
-                localdata[kvp.Key] = new Tuple<double, Complex>( (kvp.Key+1) * tau * 2.0 * harmpointscaling / 1e6, kvp.Value);
+                localdata[n++] = new Tuple<double, Complex>( (kvp.Key+1) * tau * 2.0 * harmpointscaling / 1e6, kvp.Value);
             }
 
             // Return the result

@@ -812,8 +812,7 @@ namespace Deep {
 
             //Create the filter list
             var filters = new List<string>();
-            // This matches ids against col_id, the group column, and not item_id.
-            if (ids != null) filters.Add(origFields[(int)Contents.Data.Collection] + " IN(" + string.Join(@",", ids) + ")");
+            if (ids != null) filters.Add(origFields[(int)Contents.Data.Id] + " IN(" + string.Join(@",", ids) + ")");
             // If every filter is null, the UPDATE has no WHERE and changes every contents row.
             if (dataLinks != null) filters.Add(origFields[(int)Contents.Data.DataLink] + " IN(" + string.Join(@",", dataLinks) + ")");
             if (groupLinks != null) filters.Add(origFields[(int)Contents.Data.GroupLink] + " IN(" + string.Join(@",", groupLinks) + ")");

@@ -30,9 +30,9 @@ namespace Deep {
             var collectionsWithData = new List<int>();
             GetBottomLevelCollections(id, new List<int>(), collectionsWithData);
 
-            // A group reached through two branches is added once per branch, so the array can hold
-            // duplicates.
-            return collectionsWithData.ToArray();
+            // A group reached through two branches is added once per branch, so it is listed once
+            // here.
+            return collectionsWithData.Distinct().ToArray();
         }
 
         /// <summary>Recurses through a group graph determining the collections with just data beneath them</summary>

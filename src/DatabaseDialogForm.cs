@@ -182,6 +182,7 @@ namespace Deep
                 catch (DllNotFoundException exception) { MessageBox.Show(exception.Message + "\nMake sure OpenNMR database is installed", "Database search failure", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, 0); }
                 catch (EntryPointNotFoundException exception) { MessageBox.Show(exception.Message + "\nMake sure latest version of OpenNMR database is installed", "Database search failure", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, 0); }
             }
+            form.Dispose();
         }
 
         void DatabaseDataGridViewCellMouseEnter(object sender, DataGridViewCellEventArgs e)

@@ -232,8 +232,9 @@ namespace Deep
                         if (double.IsNaN(y))
                             return double.NaN;
                         double z = Math.Pow(x, y); 
-                        // Overflow of the power is reported instead of returning infinity.
-                        if (double.IsInfinity(z))
+                        // Overflow of the power, or no real power (a negative base to a fractional
+                        // exponent), is reported instead of returning infinity or NaN.
+                        if (double.IsInfinity(z) || double.IsNaN(z))
                         {
                             ReasonForFailure = "Can't raise " + x + " to power " + y;
                             return double.NaN;

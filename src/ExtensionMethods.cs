@@ -367,18 +367,19 @@ namespace Deep
         {
             var zoneAfter = zonePosition + zoneWidth;
             var num = 0;
-            double xsum = 0, ysum = 0, xxsum = 0, yysum = 0, xysum = 0;
+            double xsum = 0, ysum = 0, xxsum = 0, yysum = 0, xysum = 0, y = 0;
             for (var i = 0; i < data.Length; i++)
             {
                 if (i < zonePosition || i > zoneAfter) continue;
                 num++;
                 xsum += data[i].Item1;
-                // Unlike the linear version, ysum holds the wrapped sum of the phases, kept in
-                // (-π, π] at every step.
-                ysum = (Complex.FromPolarCoordinates(1, ysum) * Complex.FromPolarCoordinates(1, data[i].Item2)).Phase;
+                // Unlike the linear version, each phase is first unwrapped against the one before
+                // it, so that every sum sees one continuous line across ±π.
+                y = num == 1 ? data[i].Item2 : y + (Complex.FromPolarCoordinates(1, data[i].Item2) / Complex.FromPolarCoordinates(1, y)).Phase;
+                ysum += y;
                 xxsum += data[i].Item1 * data[i].Item1;
-                yysum += data[i].Item2 * data[i].Item2;
-                xysum += data[i].Item1 * data[i].Item2;
+                yysum += y * y;
+                xysum += data[i].Item1 * y;
             }
             var xvar = xxsum - (xsum * xsum / num);
             var xyvar = xysum - (xsum * ysum / num);
@@ -432,7 +433,7 @@ namespace Deep
             // The length is padded with zeros up to the next power of two; for example, 5 becomes
             // 8.
             var log2 = originalLength > 0 ? (int)Math.Ceiling(Math.Log(originalLength, 2)) : 0;
-            var n = log2 > 0 ? (int)Math.Pow(2, log2) : 0;
+            var n = originalLength > 0 ? (int)Math.Pow(2, log2) : 0;
             // Array.Resize copies only when the length changes, so an input that is already a
             // power of two is transformed in place.
             Array.Resize(ref complex, n);
@@ -476,11 +477,10 @@ namespace Deep
                         complex[i] += z;
                         i += j;
                     }
-                    wp *= imaginary;
+                    // The inverse turns the other way, by the conjugate step.
+                    wp *= doForwardTransform ? imaginary : Complex.Conjugate(imaginary);
                 }
-                // The sign picks the root that turns the other way, which gives the inverse
-                // transform.
-                imaginary = doForwardTransform ? Complex.Sqrt(imaginary) : -Complex.Sqrt(imaginary);
+                imaginary = Complex.Sqrt(imaginary);
             }
             // The 1/n scaling is applied on the forward transform, not on the inverse.
             if (doForwardTransform)

@@ -270,12 +270,14 @@ namespace Deep
 			// Start the process with the info we specified.
 			try
 			{
-				Process process = Process.Start(processStart);
-
-				// Get output. Note that process.Start returns BEFORE the
-				// process has actually run. The moment we get the answer,
-				// though, it's guaranteed that the process has run.
-				answer = process.StandardOutput.ReadToEnd();
+				using (Process process = Process.Start(processStart))
+				{
+					// Get output. Note that process.Start returns BEFORE the
+					// process has actually run. The moment we get the answer,
+					// though, it's guaranteed that the process has run.
+					answer = process.StandardOutput.ReadToEnd();
+					process.WaitForExit();
+				}
 			}
 			catch (FileNotFoundException f)
 			{

@@ -40,7 +40,7 @@ namespace Deep
             // With a null key the call fills the buffer with every key name in the section, each
             // ending in '\0', and returns the character count used. Splitting on '\0' with empty
             // entries removed yields the names.
-            string value = Encoding.ASCII.GetString(bytes, 0, GetPrivateProfileString(section, null, null, bytes, bytes.Length, PathName));
+            string value = Encoding.Default.GetString(bytes, 0, GetPrivateProfileString(section, null, null, bytes, bytes.Length, PathName));
             return value.Split(new[]{'\0'}, StringSplitOptions.RemoveEmptyEntries);
         }
 
@@ -54,8 +54,8 @@ namespace Deep
         {
             var bytes = new byte[1024];
             // The return value is the number of characters copied, so only the filled part of the
-            // buffer is decoded. A missing key yields def.
-            return Encoding.ASCII.GetString(bytes, 0, GetPrivateProfileString(section, key, def, bytes, bytes.Length, PathName));
+            // buffer is decoded, in the ANSI code page the call writes. A missing key yields def.
+            return Encoding.Default.GetString(bytes, 0, GetPrivateProfileString(section, key, def, bytes, bytes.Length, PathName));
         }
 
         protected void Write(string section, string key, string value)

@@ -83,8 +83,8 @@ namespace Deep {
 				var sheetNumber = 1;
 
 				foreach(var sheet in table) {
-					// The column count is the longest row; an empty sheet makes Max throw.
-					file.BeginSheet("Sheet" + sheetNumber++, sheet.Length, sheet.Max(row => row.Length));
+					// The column count is the longest row, 0 for a sheet with no rows.
+					file.BeginSheet("Sheet" + sheetNumber++, sheet.Length, sheet.Select(row => row.Length).DefaultIfEmpty().Max());
 
 					foreach(var row in sheet) {
 						file.BeginRow();

@@ -226,5 +226,30 @@ namespace TestDeep
             Assert.AreEqual(2.4, ExtensionMethods.GetZoneZeroIntercept(c, 0, 5));
             Assert.AreEqual(Double.NaN, ExtensionMethods.GetZoneZeroIntercept(c, 4, 5));
         }
+
+        /// <summary>
+        /// The phase line is fitted across the ±π wrap: phases rising by 0.1 a step from 3.0
+        /// give an intercept of 3.0.
+        /// </summary>
+        [Test]
+        public static void TestGetPhaseZoneZeroInterceptAcrossTheWrap()
+        {
+            var data = new Tuple<double, double>[20];
+            for (var i = 0; i < data.Length; i++)
+                data[i] = Tuple.Create((double)i, new System.Numerics.Complex(Math.Cos(3.0 + 0.1 * i), Math.Sin(3.0 + 0.1 * i)).Phase);
+            Assert.AreEqual(3.0, ExtensionMethods.GetPhaseZoneZeroIntercept(data, 0, 19), 1e-9);
+        }
+
+        /// <summary>The inverse transform gives back what the forward one was given.</summary>
+        [Test]
+        public static void TestFastFourierTransformInverts()
+        {
+            var data = new System.Numerics.Complex[16];
+            for (var i = 0; i < data.Length; i++)
+                data[i] = new System.Numerics.Complex(Math.Sin(i * 0.7) + i, Math.Cos(i * 1.3));
+            var back = ExtensionMethods.FastFourierTransform(ExtensionMethods.FastFourierTransform((System.Numerics.Complex[])data.Clone(), true), false);
+            for (var i = 0; i < data.Length; i++)
+                Assert.AreEqual(0, (back[i] - data[i]).Magnitude, 1e-9);
+        }
     }
 }

@@ -137,7 +137,8 @@ namespace TestDeep
 
         /// <summary>
         /// A group's data-only groups are found through its links: a group reached by two
-        /// branches comes twice, a group of data alone is itself, and a cycle ends.
+        /// branches comes once, a group of data alone is itself, and a cycle ends; a contents row
+        /// changed by its id links elsewhere.
         /// </summary>
         [Test]
         public void TestDataOnlyGroups()
@@ -148,14 +149,17 @@ namespace TestDeep
             int[] g = Enumerable.Range(1, 6).Select(i => Database.AddGroup(new[] { "g" + i }, new[] { "" }, new[] { "" }, new[] { 0.0 })).ToArray();
             int data = Database.AddData(new[] { "d" }, new[] { "core" }, new[] { "" }, new[] { 0.0 });
             Database.AddContents(g[0], new[] { 0, 0 }, new[] { g[1], g[2] });
-            Database.AddContents(g[1], new[] { 0 }, new[] { g[2] });
+            int link = Database.AddContents(g[1], new[] { 0 }, new[] { g[2] });
             Database.AddContents(g[2], new[] { data }, new[] { 0 });
             Database.AddContents(g[4], new[] { 0 }, new[] { g[5] });
             Database.AddContents(g[5], new[] { 0 }, new[] { g[4] });
 
-            CollectionAssert.AreEqual(new[] { g[2], g[2] }, Database.GetDataOnlyGroups(g[0]));
+            CollectionAssert.AreEqual(new[] { g[2] }, Database.GetDataOnlyGroups(g[0]));
             CollectionAssert.AreEqual(new[] { g[3] }, Database.GetDataOnlyGroups(g[3]));
             Assert.IsEmpty(Database.GetDataOnlyGroups(g[4]));
+
+            Database.UpdateContents(0, 0, g[3], new[] { link }, null, null);
+            CollectionAssert.AreEquivalent(new[] { g[2], g[3] }, Database.GetDataOnlyGroups(g[0]));
         }
 
         /// <summary>

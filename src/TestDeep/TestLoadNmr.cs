@@ -61,8 +61,9 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Point times are (index + 1) * 2 * TAU microseconds, doubled by an EVEN history line; a
-        /// missing TAU counts as 1; a file not starting with the begin record reads as empty.
+        /// Point times are (index + 1) * 2 * TAU microseconds, doubled by an EVEN history line,
+        /// with TAU read alike in every culture; a skipped index leaves no gap; a missing TAU
+        /// counts as 1; a file not starting with the begin record reads as empty.
         /// </summary>
         [Test]
         public void TestNmrFileTimes()
@@ -71,6 +72,19 @@ namespace TestDeep
             var even = Path.Combine(folder, "even.nmr");
             Driver.WriteRecords(even, new[] { Driver.Label(0, 3, "tau"), Driver.Label(0, 4, "50"), Driver.Label(0, 9, "even") }.Concat(Driver.Signal(1, 2, t => Complex.One)));
             CollectionAssert.AreEqual(new[] { 0.0002, 0.0004 }, new DataFile(even).GetData().Select(p => p.Item1).ToArray());
+
+            var gap = Path.Combine(folder, "gap.nmr");
+            Driver.WriteRecords(gap, new[] { Driver.Label(0, 3, "TAU"), Driver.Label(0, 4, "0.5"), Driver.Number(0, 0, 1), Driver.Number(2, 0, 3) });
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                CollectionAssert.AreEqual(new[] { 1e-6, 3e-6 }, new DataFile(gap).GetData().Select(p => p.Item1).ToArray());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             var noTau = Path.Combine(folder, "notau.nmr");
             Driver.WriteRecords(noTau, Driver.Signal(1, 1, t => Complex.One));
