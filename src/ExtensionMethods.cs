@@ -456,9 +456,9 @@ namespace Deep
                 }
                 j += k;
             }
-            // The twiddle step starts as a half turn (-1). Each later stage takes its square root,
-            // which halves the angle.
-            var imaginary = -Complex.One;
+            // The twiddle step starts as a half turn (-1, at angle -π). Each later stage halves the
+            // angle, -π/2, -π/4 and on, so the forward transform turns as the discrete one does.
+            var imaginary = Complex.FromPolarCoordinates(1, -Math.PI);
             j = 1;
             for (int l = 0; l < log2; l++)
             {
@@ -480,7 +480,7 @@ namespace Deep
                     // The inverse turns the other way, by the conjugate step.
                     wp *= doForwardTransform ? imaginary : Complex.Conjugate(imaginary);
                 }
-                imaginary = Complex.Sqrt(imaginary);
+                imaginary = Complex.FromPolarCoordinates(1, imaginary.Phase / 2);
             }
             // The 1/n scaling is applied on the forward transform, not on the inverse.
             if (doForwardTransform)

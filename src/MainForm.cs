@@ -1657,10 +1657,10 @@ namespace Deep
                                     if (results.Length > 0)
                                     {
                                         // The fitted curve uses 256 evenly spaced points from the
-                                        // first to the last result time. This assumes the results
-                                        // are in time order.
-                                        double start = results[0].t;
-                                        double length = results.Last().t - start;
+                                        // earliest to the latest result time, in whatever order
+                                        // the results come.
+                                        double start = results.Min(a => a.t);
+                                        double length = results.Max(a => a.t) - start;
                                         resultsFittedChartControl.AddFittedLine(Enumerable.Range(0, 256).Select(i => start + length * i / 255.0).Select(t => new Tuple<double, double>(t, distribution.Sum(b => b.amplitude * (1 - 2 * Math.Exp(-t / b.t1))))).ToArray());
                                     }
                                     resultsFittedChartControl.AxisXTitle = resultChartControl.AxisXExpression;

@@ -240,16 +240,24 @@ namespace TestDeep
             Assert.AreEqual(3.0, ExtensionMethods.GetPhaseZoneZeroIntercept(data, 0, 19), 1e-9);
         }
 
-        /// <summary>The inverse transform gives back what the forward one was given.</summary>
+        /// <summary>
+        /// The fast transform gives what the discrete one gives, and its inverse gives back what
+        /// the forward one was given.
+        /// </summary>
         [Test]
-        public static void TestFastFourierTransformInverts()
+        public static void TestFastFourierTransformBothWays()
         {
             var data = new System.Numerics.Complex[16];
             for (var i = 0; i < data.Length; i++)
                 data[i] = new System.Numerics.Complex(Math.Sin(i * 0.7) + i, Math.Cos(i * 1.3));
-            var back = ExtensionMethods.FastFourierTransform(ExtensionMethods.FastFourierTransform((System.Numerics.Complex[])data.Clone(), true), false);
+            var forward = ExtensionMethods.FastFourierTransform((System.Numerics.Complex[])data.Clone(), true);
+            var discrete = ExtensionMethods.DiscreteFourierTransform(data, true);
+            var back = ExtensionMethods.FastFourierTransform((System.Numerics.Complex[])forward.Clone(), false);
             for (var i = 0; i < data.Length; i++)
+            {
+                Assert.AreEqual(0, (forward[i] - discrete[i]).Magnitude, 1e-9);
                 Assert.AreEqual(0, (back[i] - data[i]).Magnitude, 1e-9);
+            }
         }
     }
 }

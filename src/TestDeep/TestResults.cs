@@ -27,7 +27,8 @@ namespace TestDeep
         /// <summary>
         /// Job 10: a sample's results panel plots its NMR sets by the axis expressions, fits an
         /// exponential, leaves an excluded point out, copies the calibration, and its distributed
-        /// fit gives a T1 distribution peaking at T1 with its fit panel.
+        /// fit gives a T1 distribution peaking at T1 with its fit panel, whose curve spans every
+        /// result.
         /// </summary>
         [Test]
         public void TestResultsPanelFitsTheSampleSets()
@@ -74,7 +75,9 @@ namespace TestDeep
                 Driver.ClickMenu(Menu(results, "ChartContextMenu"), "DistributedExponentialsFitMenuItem");
                 var distribution = Driver.Panel<ResultsDistributionModalityControl>(sample).DistributionChartControl.GetData();
                 Assert.AreEqual(100, distribution.OrderBy(p => p.YValues[0]).Last().XValue, 25);
-                Assert.AreEqual(5, Driver.ChartOf(Driver.Panel<ResultsFitModalityControl>(sample)).Series["Primary"].Points.Count);
+                var fit = Driver.ChartOf(Driver.Panel<ResultsFitModalityControl>(sample)).Series;
+                Assert.AreEqual(5, fit["Primary"].Points.Count);
+                Assert.AreEqual(new[] { 100d, 1600 }, new[] { fit["Fitted"].Points.First().XValue, fit["Fitted"].Points.Last().XValue });
             }
         }
 
