@@ -10,9 +10,9 @@ namespace Deep
     public sealed class ExcelReader : BinaryReader
     {
         /// <summary>
-        /// FileMode.Open requires the file to exist already.
+        /// FileMode.Open requires the file to exist already; it is opened for reading only.
         /// </summary>
-        public ExcelReader(string path) : base(new FileStream(path,FileMode.Open)) { }
+        public ExcelReader(string path) : base(new FileStream(path,FileMode.Open,FileAccess.Read)) { }
 
         /// <summary>
         /// Read the type of the next record

@@ -63,7 +63,8 @@ namespace TestDeep
         /// <summary>
         /// Point times are (index + 1) * 2 * TAU microseconds, doubled by an EVEN history line,
         /// with TAU read alike in every culture; a skipped index leaves no gap; a missing TAU
-        /// counts as 1; a file not starting with the begin record reads as empty.
+        /// counts as 1; a file not starting with the begin record reads as empty; a file that may
+        /// only be read loads.
         /// </summary>
         [Test]
         public void TestNmrFileTimes()
@@ -72,6 +73,9 @@ namespace TestDeep
             var even = Path.Combine(folder, "even.nmr");
             Driver.WriteRecords(even, new[] { Driver.Label(0, 3, "tau"), Driver.Label(0, 4, "50"), Driver.Label(0, 9, "even") }.Concat(Driver.Signal(1, 2, t => Complex.One)));
             CollectionAssert.AreEqual(new[] { 0.0002, 0.0004 }, new DataFile(even).GetData().Select(p => p.Item1).ToArray());
+            // A file that may only be read, here held open by a reader that shares it for reading.
+            using (new FileStream(even, FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.AreEqual(2, new DataFile(even).GetData().Length);
 
             var gap = Path.Combine(folder, "gap.nmr");
             Driver.WriteRecords(gap, new[] { Driver.Label(0, 3, "TAU"), Driver.Label(0, 4, "0.5"), Driver.Number(0, 0, 1), Driver.Number(2, 0, 3) });
