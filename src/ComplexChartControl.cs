@@ -120,9 +120,7 @@ namespace Deep
             set
             {
                 realZoneZeroIntercept = value;
-#pragma warning disable IDE0059, RCS1059
                 RealLegendItem.Cells[3].Text = !double.IsNaN(value) ? value.ToString("g4", CultureInfo.CurrentCulture) : string.Empty;
-#pragma warning restore IDE0059, RCS1059
             }
         }
 
@@ -132,9 +130,7 @@ namespace Deep
             set
             {
                 imaginaryZoneZeroIntercept = value;
-#pragma warning disable IDE0059, RCS1059
                 ImaginaryLegendItem.Cells[3].Text = !double.IsNaN(value) ? value.ToString("g4", CultureInfo.CurrentCulture) : string.Empty;
-#pragma warning restore IDE0059, RCS1059
             }
         }
 
@@ -144,9 +140,7 @@ namespace Deep
             set
             {
                 magnitudeZoneZeroIntercept = value;
-#pragma warning disable IDE0059, RCS1059
                 MagnitudeLegendItem.Cells[3].Text = !double.IsNaN(value) ? value.ToString("g4", CultureInfo.CurrentCulture) : string.Empty;
-#pragma warning restore IDE0059, RCS1059
             }
         }
 
@@ -196,8 +190,8 @@ namespace Deep
             bool isMagnitudeVisible = MagnitudeSeries.Enabled;
             bool isPhaseVisible = PhaseSeries.Enabled;
             var axisX = DisplayedAxisX;
-            var d = DisplayedData.Select(t => new { a = t.Item1, b = t.Item2, m = t.Item3, p = t.Item4 }).ToArray();
-            var parameters = GetParameters().Select(t => new { n = t.Item1, v = t.Item2, u = t.Item3 }).ToArray();
+            var d = DisplayedData.Select(t => new { real = t.Item1, imaginary = t.Item2, magnitude = t.Item3, phase = t.Item4 }).ToArray();
+            var parameters = GetParameters().Select(t => new { name = t.Item1, value = t.Item2, unit = t.Item3 }).ToArray();
             var result = new List<string[]>();
             result.Add(new string[] { Identification });
             result.Add(new string[] { "Sequence", SequenceName });
@@ -225,13 +219,13 @@ namespace Deep
                 row.Clear();
                 row.Add(isIndexValidForDisplayedAxisX ? axisX[i].ToString(CultureInfo.CurrentCulture) : string.Empty);
                 if (isRealVisible)
-                    row.Add(isIndexValidForDisplayedData ? d[i].a.ToString(CultureInfo.CurrentCulture) : string.Empty);
+                    row.Add(isIndexValidForDisplayedData ? d[i].real.ToString(CultureInfo.CurrentCulture) : string.Empty);
                 if (isImaginaryVisible)
-                    row.Add(isIndexValidForDisplayedData ? d[i].b.ToString(CultureInfo.CurrentCulture) : string.Empty);
+                    row.Add(isIndexValidForDisplayedData ? d[i].imaginary.ToString(CultureInfo.CurrentCulture) : string.Empty);
                 if (isMagnitudeVisible)
-                    row.Add(isIndexValidForDisplayedData ? d[i].m.ToString(CultureInfo.CurrentCulture) : string.Empty);
+                    row.Add(isIndexValidForDisplayedData ? d[i].magnitude.ToString(CultureInfo.CurrentCulture) : string.Empty);
                 if (isPhaseVisible)
-                    row.Add(isIndexValidForDisplayedData ? d[i].p.ToString(CultureInfo.CurrentCulture) : string.Empty);
+                    row.Add(isIndexValidForDisplayedData ? d[i].phase.ToString(CultureInfo.CurrentCulture) : string.Empty);
                 // The rotation appears only on the first data row. On later rows an empty cell
                 // takes its place so the parameter columns stay aligned.
                 if (i == 0)
@@ -240,9 +234,9 @@ namespace Deep
                 {
                     if (i > 0)
                         row.Add(string.Empty);
-                    row.Add(parameters[i].n);
-                    row.Add(parameters[i].v);
-                    row.Add(parameters[i].u);
+                    row.Add(parameters[i].name);
+                    row.Add(parameters[i].value);
+                    row.Add(parameters[i].unit);
                 }
                 result.Add(row.ToArray());
             }
@@ -387,15 +381,15 @@ namespace Deep
             PhaseZoneStripLine.IntervalOffset = SignalZoneStripLine.IntervalOffset = zonePositionIndex;
             double zoneWidthInIndexes = axisX.Interpolate(zonePosition + zoneWidth) - zonePositionIndex;
             PhaseZoneStripLine.StripWidth = SignalZoneStripLine.StripWidth = zoneWidthInIndexes;
-            var d = DisplayedData.Select(t => new { a = t.Item1, b = t.Item2, m = t.Item3, p = t.Item4 }).ToArray();
-            RealZoneMean = d.Select(a => a.a).ToArray().GetZoneMean(zonePosition, zoneWidth);
-            ImaginaryZoneMean = d.Select(a => a.b).ToArray().GetZoneMean(zonePosition, zoneWidth);
-            MagnitudeZoneMean = d.Select(a => a.m).ToArray().GetZoneMean(zonePosition, zoneWidth);
-            PhaseZoneMean = d.Select(a => a.p).ToArray().GetPhaseZoneMean(zonePosition, zoneWidth);
-            RealZoneZeroIntercept = d.Select((a, i) => Tuple.Create(axisX[i], a.a)).ToArray().GetZoneZeroIntercept(zonePosition, zoneWidth);
-            ImaginaryZoneZeroIntercept = d.Select((a, i) => Tuple.Create(axisX[i], a.b)).ToArray().GetZoneZeroIntercept(zonePosition, zoneWidth);
-            MagnitudeZoneZeroIntercept = d.Select((a, i) => Tuple.Create(axisX[i], a.m)).ToArray().GetZoneZeroIntercept(zonePosition, zoneWidth);
-            PhaseZoneZeroIntercept = d.Select((a, i) => Tuple.Create(axisX[i], a.p)).ToArray().GetPhaseZoneZeroIntercept(zonePosition, zoneWidth);
+            var d = DisplayedData.Select(t => new { real = t.Item1, imaginary = t.Item2, magnitude = t.Item3, phase = t.Item4 }).ToArray();
+            RealZoneMean = d.Select(a => a.real).ToArray().GetZoneMean(zonePosition, zoneWidth);
+            ImaginaryZoneMean = d.Select(a => a.imaginary).ToArray().GetZoneMean(zonePosition, zoneWidth);
+            MagnitudeZoneMean = d.Select(a => a.magnitude).ToArray().GetZoneMean(zonePosition, zoneWidth);
+            PhaseZoneMean = d.Select(a => a.phase).ToArray().GetPhaseZoneMean(zonePosition, zoneWidth);
+            RealZoneZeroIntercept = d.Select((a, i) => Tuple.Create(axisX[i], a.real)).ToArray().GetZoneZeroIntercept(zonePosition, zoneWidth);
+            ImaginaryZoneZeroIntercept = d.Select((a, i) => Tuple.Create(axisX[i], a.imaginary)).ToArray().GetZoneZeroIntercept(zonePosition, zoneWidth);
+            MagnitudeZoneZeroIntercept = d.Select((a, i) => Tuple.Create(axisX[i], a.magnitude)).ToArray().GetZoneZeroIntercept(zonePosition, zoneWidth);
+            PhaseZoneZeroIntercept = d.Select((a, i) => Tuple.Create(axisX[i], a.phase)).ToArray().GetPhaseZoneZeroIntercept(zonePosition, zoneWidth);
         }
 
         void ShowData()
@@ -761,7 +755,7 @@ namespace Deep
         /// </summary>
         public void AddParameterSeparator() => SignalLegend.CustomItems.Last().SeparatorType = LegendSeparatorStyle.Line;
 
-        void RawChartMouseClick(object sender, MouseEventArgs e)
+        void ComplexChartMouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -841,7 +835,7 @@ namespace Deep
         bool isMovingZoneWidth = false;
         bool isMovingRotation = false;
 
-        void RawChartMouseMove(object sender, MouseEventArgs e)
+        void ComplexChartMouseMove(object sender, MouseEventArgs e)
         {
             // Mouse x in pixels is turned into percent of the chart width to match axis positions.
             // The stored offset keeps the grab point fixed under the cursor while dragging.
@@ -861,7 +855,7 @@ namespace Deep
             }
         }
 
-        void RawChartMouseDown(object sender, MouseEventArgs e)
+        void ComplexChartMouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -892,7 +886,7 @@ namespace Deep
             }
         }
 
-        void RawChartMouseUp(object sender, MouseEventArgs e)
+        void ComplexChartMouseUp(object sender, MouseEventArgs e)
         {
             // Any button release ends every drag mode.
             mousePositionOffset = 0.0;
@@ -1425,10 +1419,10 @@ namespace Deep
             this.ComplexChart.Series.Add(series4);
             this.ComplexChart.Size = new System.Drawing.Size(525, 433);
             this.ComplexChart.TabIndex = 0;
-            this.ComplexChart.MouseClick += new System.Windows.Forms.MouseEventHandler(this.RawChartMouseClick);
-            this.ComplexChart.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RawChartMouseDown);
-            this.ComplexChart.MouseMove += new System.Windows.Forms.MouseEventHandler(this.RawChartMouseMove);
-            this.ComplexChart.MouseUp += new System.Windows.Forms.MouseEventHandler(this.RawChartMouseUp);
+            this.ComplexChart.MouseClick += new System.Windows.Forms.MouseEventHandler(this.ComplexChartMouseClick);
+            this.ComplexChart.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ComplexChartMouseDown);
+            this.ComplexChart.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ComplexChartMouseMove);
+            this.ComplexChart.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ComplexChartMouseUp);
             // 
             // FloatingPointContextMenu
             // 

@@ -230,14 +230,14 @@ namespace Deep
 			// Points are sorted by x so that the running sum below gives a cumulative curve that
 			// rises with x. The lookups in CalculateBulkVolumeIrreducible and
 			// CalculateCursorXFromCursorY rely on this order.
-			var points = data.Select((Tuple<double, double> t) => new Tuple<double, double>(t.Item1, t.Item2)).OrderBy((Tuple<double, double> a) => a.Item1).ToArray();
-			var total = points.Sum((Tuple<double, double> a) => double.IsNaN(a.Item2) ? 0 : a.Item2);
+			var points = data.OrderBy(a => a.Item1).ToArray();
+			var total = points.Sum(a => double.IsNaN(a.Item2) ? 0 : a.Item2);
 			var volume = 0.0;
-			var sum01 = 0.0;
-			var sum02 = 0.0;
-			var sum03 = 0.0;
+			var sumLog = 0.0;
+			var sumLogSquared = 0.0;
+			var sumLogCubed = 0.0;
 
-			foreach (Tuple<double, double> point in points)
+			foreach (var point in points)
 			{
 				var x = point.Item1;
 				var y = point.Item2;
@@ -248,9 +248,9 @@ namespace Deep
 				{
 					var log = Math.Log10(x);
 					volume += y;
-					sum01 += y * log;
-					sum02 += y * log * log;
-					sum03 += y * log * log * log;
+					sumLog += y * log;
+					sumLogSquared += y * log * log;
+					sumLogCubed += y * log * log * log;
 					DistributionSeries.Points.AddXY(x, y);
 					// Cumulative fraction so far. For amplitudes 1, 1, 2 it gives 0.25, 0.5, 1.0.
 					// If total is zero the values are NaN or infinite.
@@ -280,16 +280,16 @@ namespace Deep
 			}
 
 			// Sample-weighted spread of log10(x) over the amplitudes, with volume as the sample
-			// count. If volume is 1 or less the divisor is zero or negative, and sigma2 becomes
+			// count. If volume is 1 or less the divisor is zero or negative, and sigma becomes
 			// NaN or infinite.
-			var sigma2 = Math.Sqrt((sum02 - sum01 * sum01 / volume) / (volume - 1));
+			var sigma = Math.Sqrt((sumLogSquared - sumLog * sumLog / volume) / (volume - 1));
 			// Adjusted sample skewness of log10(x): third central moment times n/((n-1)(n-2)),
-			// divided by sigma cubed. It goes NaN or infinite when volume is 1 or 2 or sigma2 is
+			// divided by sigma cubed. It goes NaN or infinite when volume is 1 or 2 or sigma is
 			// zero, and the legend then shows an empty cell.
-			Skew = volume / (volume - 1) / (volume - 2) * (sum03 - 3 * sum01 * sum02 / volume + 2 * sum01 * sum01 * sum01 / volume / volume) / sigma2 / sigma2 / sigma2;
+			Skew = volume / (volume - 1) / (volume - 2) * (sumLogCubed - 3 * sumLog * sumLogSquared / volume + 2 * sumLog * sumLog * sumLog / volume / volume) / sigma / sigma / sigma;
 			// Geometric mean of x weighted by amplitude over the kept points. With amplitudes 1
 			// and 3 at x = 1 and 100, this gives 10^((0+3*2)/4) ≈ 31.6.
-			LogMean = Math.Pow(10, sum01 / volume);
+			LogMean = Math.Pow(10, sumLog / volume);
 			// Cut-off and cursor figures are recomputed here because they read IntegralSeries,
 			// which was only just filled. Setting them earlier would read the old or empty series.
 			CalculateBulkVolumeIrreducible();
@@ -446,14 +446,14 @@ namespace Deep
 		/// Max, [fitting], Skew, Log mean, Cut off, BVI, FFI, the Volume saturation heading (+8,
 		/// not referenced), Low, High.
 		/// </summary>
-		private LegendCell NumberOfPointsLegendCell => DistributionLegend.CustomItems[0].Cells[1];
-		private LegendCell MinimumPointLegendCell => DistributionLegend.CustomItems[1].Cells[1];
-		private LegendCell MaximumPointLegendCell => DistributionLegend.CustomItems[2].Cells[1];
-		private LegendCell SkewLegendCell => DistributionLegend.CustomItems[numberOfFittingParameters + 3].Cells[1];
-		private LegendCell LogMeanLegendCell => DistributionLegend.CustomItems[numberOfFittingParameters + 4].Cells[1];
+		private LegendCell NumberOfPointsLegendCell => DistributionLegend.CustomItems[0].Cells[ValueCell];
+		private LegendCell MinimumPointLegendCell => DistributionLegend.CustomItems[1].Cells[ValueCell];
+		private LegendCell MaximumPointLegendCell => DistributionLegend.CustomItems[2].Cells[ValueCell];
+		private LegendCell SkewLegendCell => DistributionLegend.CustomItems[numberOfFittingParameters + 3].Cells[ValueCell];
+		private LegendCell LogMeanLegendCell => DistributionLegend.CustomItems[numberOfFittingParameters + 4].Cells[ValueCell];
 		private LegendItem CursorXLegendItem => DistributionLegend.CustomItems[numberOfFittingParameters + 5];
-		private LegendCell BVILegendCell => DistributionLegend.CustomItems[numberOfFittingParameters + 6].Cells[1];
-		private LegendCell FFILegendCell => DistributionLegend.CustomItems[numberOfFittingParameters + 7].Cells[1];
+		private LegendCell BVILegendCell => DistributionLegend.CustomItems[numberOfFittingParameters + 6].Cells[ValueCell];
+		private LegendCell FFILegendCell => DistributionLegend.CustomItems[numberOfFittingParameters + 7].Cells[ValueCell];
 		/// <summary>
 		/// Saturation rows show the matching x in the name cell and the percentage in the value
 		/// cell.
@@ -539,7 +539,7 @@ namespace Deep
 		private string[][] GetDataAsTable()
 		{
 			var series = DistributionSeries.Points.ToArray();
-			var parameters = GetParameters().Select((Tuple<string, string, string> t) => new Tuple<string, string, string>(t.Item1, t.Item2, t.Item3)).ToArray();
+			var parameters = GetParameters();
 			var lines = new List<string[]>();
 			lines.Add(new[] { Identification });
 			var strings = new List<string>();
@@ -554,7 +554,7 @@ namespace Deep
 			lines.Add(strings.ToArray());
 			// The table recomputes cumulative columns from the plotted points only, so the
 			// normalised values reach 1 even when AddData filtered some input out.
-			var total = series.Sum((DataPoint dp) => dp.YValues[0]);
+			var total = series.Sum(dp => dp.YValues[0]);
 			var volume = 0.0;
 
 			// Point and parameter rows share lines side by side. Whichever list is longer sets the
@@ -607,7 +607,7 @@ namespace Deep
 		{
 			// Integral value at the last plotted x at or below the cut-off, which is the fraction
 			// of volume up to that point. This is 0 when the cut-off lies left of every point.
-			var point = IntegralSeries.Points.LastOrDefault((DataPoint dp) => dp.XValue <= Cutoff);
+			var point = IntegralSeries.Points.LastOrDefault(dp => dp.XValue <= Cutoff);
 			BulkVolumeIrreducible = point != null ? point.YValues[0] : 0;
 		}
 
@@ -616,7 +616,7 @@ namespace Deep
 			// Last x whose cumulative fraction has not passed yValue. The result is 0 when even
 			// the first point's fraction exceeds it, and LowCursorX/HighCursorX then take log10(0)
 			// = -infinity as the strip offset.
-			var point = IntegralSeries.Points.LastOrDefault((DataPoint dp) => dp.YValues[0] <= yValue);
+			var point = IntegralSeries.Points.LastOrDefault(dp => dp.YValues[0] <= yValue);
 			return point == null ? 0 : point.XValue;
 		}
 

@@ -121,7 +121,7 @@ namespace Deep
             this.Controls.Add(this.EnvironmentGroupBox);
             this.Name = "NmrParametersControl";
             this.Size = new System.Drawing.Size(357, 391);
-            this.Resize += new System.EventHandler(this.NmrParametersControlResize);
+            this.Resize += new System.EventHandler(this.EnvironmentAndHistoryControlResize);
             this.HistoryGroupBox.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.HistoryDataGridView)).EndInit();
             this.EnvironmentGroupBox.ResumeLayout(false);

@@ -62,7 +62,7 @@ namespace Deep
         /// Keeps the environment group at half the width so the history group, docked to fill,
         /// takes the other half.
         /// </summary>
-        private void NmrParametersControlResize(object sender, EventArgs e)
+        private void EnvironmentAndHistoryControlResize(object sender, EventArgs e)
         {
             EnvironmentGroupBox.Width = Width / 2;
         }

@@ -54,7 +54,7 @@ namespace Deep
         }
 
         /// <summary>
-        /// Parse a string to a double value cheping a suffix
+        /// Parse a string to a double value checking a suffix
         /// </summary>
         /// <param name="value">Source</param>
         /// <param name="suffix">Value suffix</param>
@@ -209,8 +209,8 @@ namespace Deep
                             // start 2.5 gives width 0.5 and weights 0.25 on data[2] and 0.75 on
                             // data[3].
                             width = n - zoneBefore;
-                            var brightness = zoneBefore - before;
-                            value = WeightedAverage(data[i - 1], width / 2, data[i], brightness + width / 2);
+                            var gapBefore = zoneBefore - before;
+                            value = WeightedAverage(data[i - 1], width / 2, data[i], gapBefore + width / 2);
                         }
                         else
                         {
@@ -227,15 +227,15 @@ namespace Deep
                             // The whole zone lies inside this one interval. The weights again give
                             // the interpolated value at the zone midpoint.
                             width = zoneAfter - zoneBefore;
-                            var b1 = zoneBefore - before;
-                            var b2 = n - zoneAfter;
-                            value = WeightedAverage(data[i - 1], b2 + width / 2, data[i], b1 + width / 2);
+                            var gapBefore = zoneBefore - before;
+                            var gapAfter = n - zoneAfter;
+                            value = WeightedAverage(data[i - 1], gapAfter + width / 2, data[i], gapBefore + width / 2);
                         }
                         else
                         {
                             width = zoneAfter - before;
-                            var brightness = n - zoneAfter;
-                            value = WeightedAverage(data[i - 1], brightness + width / 2, data[i], width / 2);
+                            var gapAfter = n - zoneAfter;
+                            value = WeightedAverage(data[i - 1], gapAfter + width / 2, data[i], width / 2);
                         }
                     }
                     // The first contributing interval is taken as is, which avoids weighting a
@@ -290,8 +290,8 @@ namespace Deep
                         if (before < zoneBefore)
                         {
                             width = n - zoneBefore;
-                            var brightness = zoneBefore - before;
-                            value = WeightedAveragePhase(data[i - 1], width / 2, data[i], brightness + width / 2);
+                            var gapBefore = zoneBefore - before;
+                            value = WeightedAveragePhase(data[i - 1], width / 2, data[i], gapBefore + width / 2);
                         }
                         else
                         {
@@ -304,15 +304,15 @@ namespace Deep
                         if (before < zoneBefore)
                         {
                             width = zoneAfter - zoneBefore;
-                            var b1 = zoneBefore - before;
-                            var b2 = n - zoneAfter;
-                            value = WeightedAveragePhase(data[i - 1], b2 + width / 2, data[i], b1 + width / 2);
+                            var gapBefore = zoneBefore - before;
+                            var gapAfter = n - zoneAfter;
+                            value = WeightedAveragePhase(data[i - 1], gapAfter + width / 2, data[i], gapBefore + width / 2);
                         }
                         else
                         {
                             width = zoneAfter - before;
-                            var brightness = n - zoneAfter;
-                            value = WeightedAveragePhase(data[i - 1], brightness + width / 2, data[i], width / 2);
+                            var gapAfter = n - zoneAfter;
+                            value = WeightedAveragePhase(data[i - 1], gapAfter + width / 2, data[i], width / 2);
                         }
                     }
                     average = totalWeight == 0 ? value : WeightedAveragePhase(average, totalWeight, value, width);
@@ -458,7 +458,7 @@ namespace Deep
             }
             // The twiddle step starts as a half turn (-1, at angle -π). Each later stage halves the
             // angle, -π/2, -π/4 and on, so the forward transform turns as the discrete one does.
-            var imaginary = Complex.FromPolarCoordinates(1, -Math.PI);
+            var step = Complex.FromPolarCoordinates(1, -Math.PI);
             j = 1;
             for (int l = 0; l < log2; l++)
             {
@@ -478,9 +478,9 @@ namespace Deep
                         i += j;
                     }
                     // The inverse turns the other way, by the conjugate step.
-                    wp *= doForwardTransform ? imaginary : Complex.Conjugate(imaginary);
+                    wp *= doForwardTransform ? step : Complex.Conjugate(step);
                 }
-                imaginary = Complex.FromPolarCoordinates(1, imaginary.Phase / 2);
+                step = Complex.FromPolarCoordinates(1, step.Phase / 2);
             }
             // The 1/n scaling is applied on the forward transform, not on the inverse.
             if (doForwardTransform)

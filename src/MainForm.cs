@@ -398,8 +398,8 @@ namespace Deep
             var forms = new List<ProcessedDataForm>();
             foreach (var form in this.MdiChildren)
             {
-                var form2 = form as ProcessedDataForm;
-                if (forms != null) forms.Add(form2);
+                var processedDataForm = form as ProcessedDataForm;
+                if (forms != null) forms.Add(processedDataForm);
             }
             return forms.ToArray();
         }
@@ -607,11 +607,11 @@ namespace Deep
                 {
                     var processedDataForm = AddProcessedDataForm(g.name);
 
-                    var datas = Database.SearchContents(false, false, true, false, null, new[] { g.id }, null, null, null)
+                    var dataIds = Database.SearchContents(false, false, true, false, null, new[] { g.id }, null, null, null)
                                         .Select(s => s[0].Parse(0))
                                         .Where(i => i > 0)
                                         .ToArray();
-                    foreach (var d in Database.SearchData(true, true, true, false, false, datas, null, null, null, null).Select(s => new { id = s[0].Parse(0), type = s[2], name = s[1] }))
+                    foreach (var d in Database.SearchData(true, true, true, false, false, dataIds, null, null, null, null).Select(s => new { id = s[0].Parse(0), type = s[2], name = s[1] }))
                     {
                         if (d.type.Equals("nmr", StringComparison.OrdinalIgnoreCase) || d.type.Equals("nmr_1", StringComparison.OrdinalIgnoreCase))
                         {
@@ -973,7 +973,7 @@ namespace Deep
             var chartControl = sender as ComplexChartControl;
             if (chartControl != null)
             {
-                int i = chartControl.VisibleSeries;
+                int visibleSeries = chartControl.VisibleSeries;
                 foreach (var form in GetProcessedDataForms())
                 {
                     bool match = form.FindModalityControl(chartControl) != null;
@@ -990,12 +990,12 @@ namespace Deep
                         {
                             // The sender is skipped so its own setter does not raise the event
                             // again and recurse.
-                            if (c != chartControl) c.VisibleSeries = i;
+                            if (c != chartControl) c.VisibleSeries = visibleSeries;
                         }
                     }
                 }
                 // The shown value is saved as the default for new charts.
-                new UserFile().ProcessedDataFormVisibleSeries = i;
+                new UserFile().ProcessedDataFormVisibleSeries = visibleSeries;
             }
         }
         private void ZonePositionChanged(object sender, EventArgs e)
@@ -1111,7 +1111,7 @@ namespace Deep
             var chartControl = sender as ComplexChartControl;
             if (chartControl != null)
             {
-                bool r = chartControl.IsShowingPointsOnAxisX;
+                bool showingPoints = chartControl.IsShowingPointsOnAxisX;
                 foreach (var form in GetProcessedDataForms())
                 {
                     bool match = form.FindModalityControl(chartControl) != null;
@@ -1122,7 +1122,7 @@ namespace Deep
                             (IsSynchronisedWithinGroups && match) ||
                             (IsSynchronisedAcrossGroups && c.Number == chartControl.Number))
                         {
-                            if (c != chartControl) c.IsShowingPointsOnAxisX = r;
+                            if (c != chartControl) c.IsShowingPointsOnAxisX = showingPoints;
                         }
                     }
                     if (IsSynchronisedAcrossGroups || match) form.CalculateResults();
@@ -1300,9 +1300,9 @@ namespace Deep
                     var multiplier = form.Multiplier;
                     try
                     {
-                        foreach (var form2 in GetProcessedDataForms())
+                        foreach (var processedDataForm in GetProcessedDataForms())
                         {
-                            var chartControls = form2.GetAllModalityControls().OfType<NmrComplexDataModalityControl>().Select(mc => mc.ComplexChartControl);
+                            var chartControls = processedDataForm.GetAllModalityControls().OfType<NmrComplexDataModalityControl>().Select(mc => mc.ComplexChartControl);
                             foreach (var c in chartControls)
                             {
                                 // Within-group sync is deliberately not applied to fitting; only
@@ -1332,10 +1332,10 @@ namespace Deep
                                     // Multiplying by a unit complex number at angle rotation turns
                                     // every point by that angle and keeps the magnitude.
                                     var r = Complex.FromPolarCoordinates(1, rotation);
-                                    form2.CalculateDistributionAndFit(c.Number, data.Select(a => new Tuple<double, Complex>(a.seconds, a.complex * r)).ToArray(), rotation, numberOfFitPoints, minimumT2ms, maximumT2ms, inversionMethod, smoothing, startWeight, multiplier);
+                                    processedDataForm.CalculateDistributionAndFit(c.Number, data.Select(a => new Tuple<double, Complex>(a.seconds, a.complex * r)).ToArray(), rotation, numberOfFitPoints, minimumT2ms, maximumT2ms, inversionMethod, smoothing, startWeight, multiplier);
                                 }
                             }
-                            form2.ArrangeModalityPanels(LayoutType);
+                            processedDataForm.ArrangeModalityPanels(LayoutType);
                             Application.DoEvents();
                         }
                     }
@@ -1376,9 +1376,9 @@ namespace Deep
                     var rotationWidth = form.RotationWidthPoints;
                     var numberOfExponentials = form.NumberOfExponentials;
                     var useDCOffset = form.UseDCOffset;
-                    foreach (var form2 in GetProcessedDataForms())
+                    foreach (var processedDataForm in GetProcessedDataForms())
                     {
-                        var chartControls = form2.GetAllModalityControls().OfType<NmrComplexDataModalityControl>().Select(mc => mc.ComplexChartControl);
+                        var chartControls = processedDataForm.GetAllModalityControls().OfType<NmrComplexDataModalityControl>().Select(mc => mc.ComplexChartControl);
                         foreach (var c in chartControls)
                         {
                             if (c == chartControl || (IsSynchronisedAcrossGroups && c.Number == chartControl.Number))
@@ -1403,11 +1403,11 @@ namespace Deep
                                 var r = Complex.FromPolarCoordinates(1, rotation);
                                 // The fit panel is keyed by the clicked chart's Number. That
                                 // equals c.Number for every synced chart except the sender.
-                                var fittedChartControl = form2.AddOrGetAddDiscreteExponentialsFitModalityControl(chartControl.Number).FittedChartControl;
+                                var fittedChartControl = processedDataForm.AddOrGetDiscreteExponentialsFitModalityControl(chartControl.Number).FittedChartControl;
                                 fittedChartControl.CalculateDiscreteFit(data.Select(a => new Tuple<double, Complex>(a.seconds, a.complex * r)).ToArray(), rotation, numberOfExponentials, useDCOffset);
                             }
                         }
-                        form2.ArrangeModalityPanels(LayoutType);
+                        processedDataForm.ArrangeModalityPanels(LayoutType);
                         Application.DoEvents();
                     }
                     userFile.FittingParametersRotationMethod = rotationMethod;
@@ -1441,9 +1441,9 @@ namespace Deep
                     var inversionExpression = form.InversionExpression;
                     var z = form.ZonePositionPoints;
                     var w = form.ZoneWidthPoints;
-                    foreach (var form2 in GetProcessedDataForms())
+                    foreach (var processedDataForm in GetProcessedDataForms())
                     {
-                        var chartControls = form2.GetAllModalityControls().OfType<NmrComplexDataModalityControl>().Select(mc => mc.ComplexChartControl).ToArray();
+                        var chartControls = processedDataForm.GetAllModalityControls().OfType<NmrComplexDataModalityControl>().Select(mc => mc.ComplexChartControl).ToArray();
                         double maximum = double.NegativeInfinity;
                         ComplexChartControl maximumChartControl = null;
                         foreach (var c in chartControls)
@@ -1468,12 +1468,12 @@ namespace Deep
                                 c.PhaseRotation = rotation;
                             }
                         }
-                        var resultsDistributedExponentialsChartControl = form2.AddOrGetResultsModalityControl().ResultsChartControl;
-                        resultsDistributedExponentialsChartControl.AxisXExpression = form.AxisXExpression;
-                        resultsDistributedExponentialsChartControl.AxisYExpression = form.AxisYExpression;
-                        resultsDistributedExponentialsChartControl.UseExponentialFit = form.UseExponentialFitLocally;
-                        form2.CalculateResults();
-                        form2.ArrangeModalityPanels(LayoutType);
+                        var resultsChartControl = processedDataForm.AddOrGetResultsModalityControl().ResultsChartControl;
+                        resultsChartControl.AxisXExpression = form.AxisXExpression;
+                        resultsChartControl.AxisYExpression = form.AxisYExpression;
+                        resultsChartControl.UseExponentialFit = form.UseExponentialFitLocally;
+                        processedDataForm.CalculateResults();
+                        processedDataForm.ArrangeModalityPanels(LayoutType);
                         Application.DoEvents();
                     }
                     // The global results window is opened on demand so the T1 summary always has a
@@ -1622,9 +1622,9 @@ namespace Deep
                     var startWeight = form.StartWeight;
                     try
                     {
-                        foreach (var form2 in GetProcessedDataForms())
+                        foreach (var processedDataForm in GetProcessedDataForms())
                         {
-                            var resultChartControls = form2.GetAllModalityControls().OfType<ResultsModalityControl>().Select(mc => mc.ResultsChartControl);
+                            var resultChartControls = processedDataForm.GetAllModalityControls().OfType<ResultsModalityControl>().Select(mc => mc.ResultsChartControl);
                             foreach (var resultChartControl in resultChartControls)
                             {
                                 if (resultChartControl == chartControl || (IsSynchronisedAcrossGroups && resultChartControl.Number == chartControl.Number))
@@ -1637,7 +1637,7 @@ namespace Deep
                                     double weight = fit.Item2;
                                     double error = fit.Item3;
                                     
-                                    var distributionChartControl = form2.AddOrGetResultsDistributedExponentialsModalityControl().DistributionChartControl;
+                                    var distributionChartControl = processedDataForm.AddOrGetResultsDistributedExponentialsModalityControl().DistributionChartControl;
                                     distributionChartControl.Clear();
                                     distributionChartControl.AddData(distribution.Select(a => new Tuple<double, double>(a.t1, a.amplitude)).ToArray());
                                     if (inversionMethod != InversionMethod.None)
@@ -1648,7 +1648,7 @@ namespace Deep
                                         distributionChartControl.AddFittingParameter("Standard error", !double.IsNaN(error) ? error.ToString("g4", CultureInfo.CurrentCulture) : String.Empty);
                                     }
 
-                                    var resultsFittedChartControl = form2.AddOrGetResultsFitModalityControl().FittedChartControl;
+                                    var resultsFittedChartControl = processedDataForm.AddOrGetResultsFitModalityControl().FittedChartControl;
                                     resultsFittedChartControl.Clear();
                                     // Inversion-recovery model y(t) = Σ a·(1 − 2·e^(−t/T1)).
                                     // Example: one component a=1, T1=100, at t=100 gives 1 −
@@ -1666,7 +1666,7 @@ namespace Deep
                                     resultsFittedChartControl.AxisXTitle = resultChartControl.AxisXExpression;
                                 }
                             }
-                            form2.ArrangeModalityPanels(LayoutType);
+                            processedDataForm.ArrangeModalityPanels(LayoutType);
                             Application.DoEvents();
                         }
                     }
@@ -1688,8 +1688,8 @@ namespace Deep
             var chartControl = sender as ResultsChartControl;
             if (chartControl != null)
             {
-                string r = chartControl.AxisXExpression;
-                string d = chartControl.AxisYExpression;
+                string axisXExpression = chartControl.AxisXExpression;
+                string axisYExpression = chartControl.AxisYExpression;
                 foreach (var form in GetProcessedDataForms())
                 {
                     bool match = form.FindModalityControl(chartControl) != null;
@@ -1698,8 +1698,8 @@ namespace Deep
                     {
                         if (IsSynchronisedAcrossGroups && c != chartControl)
                         {
-                            c.AxisXExpression = r;
-                            c.AxisYExpression = d;
+                            c.AxisXExpression = axisXExpression;
+                            c.AxisYExpression = axisYExpression;
                             c.UseLogarithmicAxes = chartControl.UseLogarithmicAxes;
                         }
                     }
@@ -1709,8 +1709,8 @@ namespace Deep
                 CalculateMicpParameters();
                 CalculateResults();
                 var userFile = new UserFile();
-                userFile.ProcessedDataFormResultsXAxisExpression = r;
-                userFile.ProcessedDataFormResultsYAxisExpression = d;
+                userFile.ProcessedDataFormResultsXAxisExpression = axisXExpression;
+                userFile.ProcessedDataFormResultsYAxisExpression = axisYExpression;
             }
         }
         private void ResultsFitChanged(object sender, EventArgs e)
@@ -1718,7 +1718,7 @@ namespace Deep
             var chartControl = sender as ResultsChartControl;
             if (chartControl != null)
             {
-                bool ef = chartControl.UseExponentialFit;
+                bool useExponentialFit = chartControl.UseExponentialFit;
                 foreach (var form in GetProcessedDataForms())
                 {
                     var resultsChartControls = form.GetAllModalityControls().OfType<ResultsModalityControl>().Select(mc => mc.ResultsChartControl);
@@ -1726,7 +1726,7 @@ namespace Deep
                     {
                         if (IsSynchronisedAcrossGroups && c != chartControl)
                         {
-                            c.UseExponentialFit = ef;
+                            c.UseExponentialFit = useExponentialFit;
                             c.CalculateFit();
                         }
                     }
@@ -1821,7 +1821,7 @@ namespace Deep
             var chartControl = sender as ImagesControl;
             if (chartControl != null)
             {
-                int i = chartControl.NumberSelected;
+                int numberSelected = chartControl.NumberSelected;
                 foreach (var form in GetProcessedDataForms())
                 {
                     bool match = form.FindModalityControl(chartControl) != null;
@@ -1832,7 +1832,7 @@ namespace Deep
                             (IsSynchronisedWithinGroups && match) ||
                             (IsSynchronisedAcrossGroups && c.Number == chartControl.Number))
                         {
-                            if (c != chartControl) c.NumberSelected = i;
+                            if (c != chartControl) c.NumberSelected = numberSelected;
                         }
                     }
                 }

@@ -298,7 +298,7 @@ namespace Deep
             return modality;
         }
 
-        public DiscreteFitModalityControl AddOrGetAddDiscreteExponentialsFitModalityControl(int number)
+        public DiscreteFitModalityControl AddOrGetDiscreteExponentialsFitModalityControl(int number)
         {
             var modality = GetAllModalityControls().OfType<DiscreteFitModalityControl>().FirstOrDefault();
             if (modality == null)
