@@ -21,7 +21,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 6: the NMR chart's menu saves its data as XLS and XML and the chart as a JPG, and
+        /// The NMR chart's menu saves its data as XLS and XML and the chart as a JPG, and
         /// copies them to the clipboard, each holding what the chart holds.
         /// </summary>
         [Test]
@@ -65,7 +65,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 6: the distribution table copies its rows to the clipboard and saves them, alone
+        /// The distribution table copies its rows to the clipboard and saves them, alone
         /// or with every sample's panels, as XLS and XML.
         /// </summary>
         [Test]

@@ -10,7 +10,7 @@ namespace TestDeep
     public class TestFacies
     {
         /// <summary>
-        /// Job 12: MICP facies shows every sample's normalised distribution; the parameter
+        /// MICP facies shows every sample's normalised distribution; the parameter
         /// column evaluates its expression, Show accumulated sums the curves up to 1, and clicking
         /// a curve brings its sample forward.
         /// </summary>
@@ -43,7 +43,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 12: NMR facies shows the distribution the distributed fit gave each sample; before
+        /// NMR facies shows the distribution the distributed fit gave each sample; before
         /// any fit its data copy holds the headings alone.
         /// </summary>
         [Test]

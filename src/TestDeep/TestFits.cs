@@ -35,7 +35,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 7: the distributed fit of a two-exponential decay, by ILT and by a Lexus method,
+        /// The distributed fit of a two-exponential decay, by ILT and by a Lexus method,
         /// puts the distribution's peaks near its time constants, scaled to the multiplier, with
         /// the fit and table panels beside it.
         /// </summary>
@@ -80,7 +80,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 8: the discrete fit of one exponential with an offset gives its time constant,
+        /// The discrete fit of one exponential with an offset gives its time constant,
         /// amplitude and DC offset, and chi-squared under "Chi sq".
         /// </summary>
         [Test]
@@ -101,7 +101,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 9: T1 analysis of inversion-recovery samples gives each its results panel and fills
+        /// T1 analysis of inversion-recovery samples gives each its results panel and fills
         /// the Results window, whose exponential fit finds the rate 1/T1.
         /// </summary>
         [Test]

@@ -75,7 +75,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 14, the list: Modify's filters narrow it, Delete removes the selected group with
+        /// Modify's filters narrow the list, Delete removes the selected group with
         /// its contents, and the contents tooltip lists a group's data sets.
         /// </summary>
         [Test]
@@ -103,7 +103,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 14, the folder: New makes an empty database and lists it, New over an existing one
+        /// New makes an empty database and lists it, New over an existing one
         /// refuses with a message, and Change goes to another database and keeps it.
         /// </summary>
         [Test]
@@ -179,7 +179,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 14: File > Load DB opens one sample window per chosen group, each data set in its
+        /// File > Load DB opens one sample window per chosen group, each data set in its
         /// own panel.
         /// </summary>
         [Test]

@@ -10,7 +10,7 @@ namespace TestDeep
     [TestFixture]
     public class TestLoadNmr
     {
-        /// <summary>Job 3: File > Load NMR gives a sample window with every panel of the files.</summary>
+        /// <summary>File > Load NMR gives a sample window with every panel of the files.</summary>
         [Test]
         public void TestLoadNmrFillsEveryPanel()
         {

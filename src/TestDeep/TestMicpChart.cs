@@ -10,7 +10,7 @@ namespace TestDeep
     public class TestMicpChart
     {
         /// <summary>
-        /// Job 13: the cut-off set in the pop-up box and the low saturation dragged on the chart
+        /// The cut-off set in the pop-up box and the low saturation dragged on the chart
         /// reach both samples, and BVI, FFI and the saturation's pore size follow.
         /// </summary>
         [Test]

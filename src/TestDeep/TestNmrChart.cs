@@ -25,7 +25,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 5: the legend click, the zone's pop-up box and strip, Autorotate, Fourier transform
+        /// The legend click, the zone's pop-up box and strip, Autorotate, Fourier transform
         /// and the zoom box act on the chart and, synchronised, on the other sample's chart.
         /// </summary>
         [Test]

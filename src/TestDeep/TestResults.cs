@@ -25,7 +25,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 10: a sample's results panel plots its NMR sets by the axis expressions, fits an
+        /// A sample's results panel plots its NMR sets by the axis expressions, fits an
         /// exponential, leaves an excluded point out, copies the calibration, and its distributed
         /// fit gives a T1 distribution peaking at T1 with its fit panel, whose curve spans every
         /// result.
@@ -82,7 +82,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 11: the Results window shows one point per sample from its axis expressions, and
+        /// The Results window shows one point per sample from its axis expressions, and
         /// clicking a point brings that sample forward.
         /// </summary>
         [Test]

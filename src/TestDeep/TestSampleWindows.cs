@@ -15,7 +15,7 @@ namespace TestDeep
         }
 
         /// <summary>
-        /// Job 4: Rows stacks the sample windows, Columns puts them side by side, a panel's
+        /// Rows stacks the sample windows, Columns puts them side by side, a panel's
         /// maximise button maximises that kind of panel in every sample, and Close All closes them.
         /// </summary>
         [Test]
