@@ -837,19 +837,16 @@ namespace Deep {
 
             //Create the list of changed fields
             var changedFields = new List<string>();
-            // Group.Data indexes this data table's fields, so the two enums must keep the same
-            // order.
-            if (name != null) changedFields.Add(origFields[(int)Group.Data.Name] + @"='" + name.Replace(@"'", @"''") + @"'");
-            if (type != null) changedFields.Add(origFields[(int)Group.Data.Type] + @"='" + type.Replace(@"'", @"''") + @"'");
-            if (note != null) changedFields.Add(origFields[(int)Group.Data.Note] + @"='" + note.Replace(@"'", @"''") + @"'");
+            if (name != null) changedFields.Add(origFields[(int)Data.Name] + @"='" + name.Replace(@"'", @"''") + @"'");
+            if (type != null) changedFields.Add(origFields[(int)Data.Type] + @"='" + type.Replace(@"'", @"''") + @"'");
+            if (note != null) changedFields.Add(origFields[(int)Data.Note] + @"='" + note.Replace(@"'", @"''") + @"'");
             // NaN leaves the timestamp unchanged.
-            if (!double.IsNaN(time)) changedFields.Add(origFields[(int)Group.Data.Time] + @"=" + time.ToString(CultureInfo.InvariantCulture));
+            if (!double.IsNaN(time)) changedFields.Add(origFields[(int)Data.Time] + @"=" + time.ToString(CultureInfo.InvariantCulture));
 
             //Create the filter list
             var filters = new List<string>();
             // With no filters every data set is updated.
-            if (ids != null) filters.Add(origFields[(int)Group.Data.Id] + " IN(" + string.Join(@",", ids) + ")");
-            // These filters index by Data, while the changes above index by Group.Data.
+            if (ids != null) filters.Add(origFields[(int)Data.Id] + " IN(" + string.Join(@",", ids) + ")");
             if (nameFilter != null) filters.Add(@"IFNULL(" + origFields[(int)Data.Name] + @",'') LIKE '" + nameFilter.Replace(@"'", @"''") + @"' ESCAPE '\'");
             if (typeFilter != null) filters.Add(@"IFNULL(" + origFields[(int)Data.Type] + @",'') LIKE '" + typeFilter.Replace(@"'", @"''") + @"' ESCAPE '\'");
             if (noteFilter != null) filters.Add(@"IFNULL(" + origFields[(int)Data.Note] + @",'') LIKE '" + noteFilter.Replace(@"'", @"''") + @"' ESCAPE '\'");

@@ -215,11 +215,11 @@ namespace Deep
                         }
                         var toolTipStrings = new System.Collections.Generic.List<string>();
                         string[][] data = Database.SearchData(false, true, true, false, false, dataIds.ToArray(), null, null, null, null);
-                        foreach (string[] @string in data)
-                            toolTipStrings.Add("D: " + string.Join("\t", @string));
+                        foreach (string[] dataRow in data)
+                            toolTipStrings.Add("D: " + string.Join("\t", dataRow));
                         string[][] groups = Database.SearchGroups(false, true, true, false, false, groupIds.ToArray(), null, null, null, null);
-                        foreach (string[] @string in groups)
-                            toolTipStrings.Add("C: " + string.Join("\t", @string));
+                        foreach (string[] groupRow in groups)
+                            toolTipStrings.Add("C: " + string.Join("\t", groupRow));
                         DataGridViewToolTip.SetToolTip(DatabaseDataGridView, string.Join("\n", toolTipStrings));
                         break;
                 }

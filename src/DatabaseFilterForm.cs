@@ -24,19 +24,19 @@ namespace Deep
             var width = this.FiltersPanel.ClientSize.Width;
             // For example, a width of 100 gives 33 with remainder 1, so the columns are 33, 34 and
             // 33.
-            var widthPiece = DivRem(width, 3, out int remainder);
+            var columnWidth = DivRem(width, 3, out int remainder);
             var height = this.FiltersPanel.ClientSize.Height;
 
             // NameFilter group box
-            NameFilterGroupBox.SetBounds(0, 0, widthPiece, height);
+            NameFilterGroupBox.SetBounds(0, 0, columnWidth, height);
 
             // TypeFilter group box (next to name filter group box)
             TypeFilterGroupBox.SetBounds(NameFilterGroupBox.Right, 0,
-                remainder > 0 ? widthPiece + 1 : widthPiece, height);
+                remainder > 0 ? columnWidth + 1 : columnWidth, height);
 
             // NotesFilter group box (next to type filter group box)
             NotesFilterGroupBox.SetBounds(TypeFilterGroupBox.Right, 0,
-                remainder > 1 ? widthPiece + 1 : widthPiece, height);
+                remainder > 1 ? columnWidth + 1 : columnWidth, height);
 
 
             // Centres each check box vertically against its text box. The text box then takes the

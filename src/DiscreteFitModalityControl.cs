@@ -1,4 +1,3 @@
-using ExcelLibrary.SpreadSheet;
 using System.Windows.Forms;
 
 namespace Deep

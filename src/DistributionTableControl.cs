@@ -147,7 +147,7 @@ namespace Deep {
                 var fittedNmrChartControl = form.GetAllModalityControls().OfType<DistributedFitModalityControl>().Select(mc => mc.FittedChartControl).FirstOrDefault();
                 var fittedData = (fittedNmrChartControl == null ? new Tuple<double, Complex, double>[0] : fittedNmrChartControl.GetDataAndFitted()).Select(t => new { seconds = t.Item1, complex = t.Item2, fit = t.Item3 }).ToArray();
                 var distributionTableControl = form.GetAllModalityControls().OfType<DistributionTableModalityControl>().Select(mc => mc.DistributionTableControl).FirstOrDefault();
-                var modParamData = form.GetAllModalityControls().OfType<OtherParametersModalityControl>().Select(mc => mc.OtherParametersControl).ToArray();
+                var otherParametersControls = form.GetAllModalityControls().OfType<OtherParametersModalityControl>().Select(mc => mc.OtherParametersControl).ToArray();
 
                 var rows = new List<string[]>();
                 var row = new List<string>();
@@ -165,8 +165,8 @@ namespace Deep {
                 // The first three empty captions cover the name, value and unit columns of the
                 // distribution parameters.
                 row.AddRange(new[] { "", "", "", "Seconds", "Real", "Imaginary", "Residual", "Fit" });
-                for (var i = 0; i < modParamData.Length; i++) {
-                    row.AddRange(new[] { modParamData[i].TypeName, "", "" });
+                for (var i = 0; i < otherParametersControls.Length; i++) {
+                    row.AddRange(new[] { otherParametersControls[i].TypeName, "", "" });
                 }
                 rows.Add(row.ToArray());
 
@@ -174,7 +174,7 @@ namespace Deep {
                 // distribution parameters with their four summary rows, and each other-parameters
                 // block included); shorter blocks are padded with empty cells to keep later
                 // columns aligned.
-                var maxCount = new[] { seriesData.Length, paramData.Length, distParamData.Length + (distributionTableControl == null ? 0 : 4), fittedData.Length, distributionTableControl == null ? 0 : distributionTableControl.TableDataGridView.Rows.Count - 1 }.Concat(modParamData.Select(m => m.GetParameters().Length)).Max();
+                var maxCount = new[] { seriesData.Length, paramData.Length, distParamData.Length + (distributionTableControl == null ? 0 : 4), fittedData.Length, distributionTableControl == null ? 0 : distributionTableControl.TableDataGridView.Rows.Count - 1 }.Concat(otherParametersControls.Select(m => m.GetParameters().Length)).Max();
                 for (var i = 0; i < maxCount; i++) {
                     row.Clear();
                     if (i < seriesData.Length) {
@@ -225,12 +225,12 @@ namespace Deep {
                     else {
                         row.AddRange(new[] { "", "", "", "", "" });
                     }
-                    for (var j = 0; j < modParamData.Length; j++) {
+                    for (var j = 0; j < otherParametersControls.Length; j++) {
                         // The parameters are fetched again for every output row, so each
                         // OtherParameters control is queried maxCount times per form.
-                        var modelParamData = modParamData[j].GetParameters().Select(t => new { name = t.Item1, value = t.Item2, unit = t.Item3 }).ToArray();
-                        if (i < modelParamData.Length) {
-                            row.AddRange(new[] { modelParamData[i].name, modelParamData[i].value, modelParamData[i].unit });
+                        var otherParameters = otherParametersControls[j].GetParameters().Select(t => new { name = t.Item1, value = t.Item2, unit = t.Item3 }).ToArray();
+                        if (i < otherParameters.Length) {
+                            row.AddRange(new[] { otherParameters[i].name, otherParameters[i].value, otherParameters[i].unit });
                         }
                         else {
                             row.AddRange(new[] { "", "", "" });

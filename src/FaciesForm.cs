@@ -7,9 +7,6 @@ using System.Windows.Forms;
 
 using System.Windows.Forms.DataVisualization.Charting;
 
-using Data = System.Windows.Forms.DataVisualization.Charting.DataPoint;
-using Series = System.Windows.Forms.DataVisualization.Charting.Series;
-
 namespace Deep
 {
     public class FaciesForm : Form
@@ -111,33 +108,33 @@ namespace Deep
         /// </summary>
         private string[][] GetDataAsTable()
         {
-            var container = new System.Collections.Generic.List<string[]>();
+            var table = new System.Collections.Generic.List<string[]>();
 
-            container.Add(new[] { Text });
+            table.Add(new[] { Text });
 
-            var captions = new System.Collections.Generic.List<string>();
+            var row = new System.Collections.Generic.List<string>();
 
             foreach (var series in FaciesChart.Series)
             {
-                captions.Add(series.Name);
-                captions.Add(String.Empty);
+                row.Add(series.Name);
+                row.Add(String.Empty);
             }
 
-            container.Add(captions.ToArray());
+            table.Add(row.ToArray());
 
-            captions.Clear();
+            row.Clear();
 
             foreach (var series in FaciesChart.Series)
             {
-                captions.Add(XAxisTitle);
+                row.Add(XAxisTitle);
                 // The heading follows the current mode, but points keep the mode that was in force
                 // when SetDistribution last ran for that series.
-                captions.Add((ShowAccumulated) ? "Accumulated" : "Absolute");
+                row.Add((ShowAccumulated) ? "Accumulated" : "Absolute");
             }
 
-            container.Add(captions.ToArray());
+            table.Add(row.ToArray());
 
-            captions.Clear();
+            row.Clear();
 
             // Max is evaluated again on each pass; the number of rows equals the longest series,
             // none without series.
@@ -145,18 +142,18 @@ namespace Deep
             {
                 foreach (var series in FaciesChart.Series)
                 {
-                    captions.Add((i < series.Points.Count)
+                    row.Add((i < series.Points.Count)
                         ? series.Points[i].XValue.ToString(CultureInfo.CurrentCulture) : String.Empty);
-                    captions.Add((i < series.Points.Count)
+                    row.Add((i < series.Points.Count)
                         ? series.Points[i].YValues[0].ToString(CultureInfo.CurrentCulture) : String.Empty);
                 }
 
-                container.Add(captions.ToArray());
+                table.Add(row.ToArray());
 
-                captions.Clear();
+                row.Clear();
             }
 
-            return container.ToArray();
+            return table.ToArray();
         }
 
         public bool ShowAccumulated
@@ -201,7 +198,7 @@ namespace Deep
         /// Replaces the points of the named series, or creates a FastLine series if none exists.
         /// Values are plotted in the mode ShowAccumulated has at the time of the call.
         /// </summary>
-        public void SetDistribution(string identification, Data[] distribution)
+        public void SetDistribution(string identification, DataPoint[] distribution)
         {
             var series = FaciesChart.Series.FindByName(identification);
 

@@ -149,29 +149,29 @@ namespace Deep
     {
       var dataPoints = PrimarySeries.Points.ToArray();
       var secondaryPoints = SecondarySeries.Points.ToArray();
-      var fittedPoints = ResidualsSeries.Points.ToArray();
+      var residualPoints = ResidualsSeries.Points.ToArray();
       var parameters = this.GetParameters().Select(t => new { name = t.Item1, value = t.Item2, unit = t.Item3 }).ToArray();
 
       var lines = new System.Collections.Generic.List<string[]>();
       lines.Add(new[] { Identification });
-      var list = new System.Collections.Generic.List<string>();
-      list.AddRange(new[] { FittedChart.ChartAreas[0].AxisX.Title, PrimarySeriesName, SecondarySeriesName, "Residual", "Fitted" });
-      if (parameters.Length > 0) list.Add("Parameters");
-      lines.Add(list.ToArray());
+      var row = new System.Collections.Generic.List<string>();
+      row.AddRange(new[] { FittedChart.ChartAreas[0].AxisX.Title, PrimarySeriesName, SecondarySeriesName, "Residual", "Fitted" });
+      if (parameters.Length > 0) row.Add("Parameters");
+      lines.Add(row.ToArray());
       for (int i = 0; i < new[] { dataPoints.Length, secondaryPoints.Length, parameters.Length }.Max(); ++i)
       {
-        bool hasDataPoint = i < dataPoints.Length && i < fittedPoints.Length;
+        bool hasDataPoint = i < dataPoints.Length && i < residualPoints.Length;
         bool hasSecondaryPoint = i < secondaryPoints.Length;
         bool hasParameter = i < parameters.Length;
-        list.Clear();
-        if (hasDataPoint) list.AddRange(new[] { dataPoints[i].XValue.ToString(CultureInfo.CurrentCulture), dataPoints[i].YValues[0].ToString(CultureInfo.CurrentCulture) });
-        else list.AddRange(new[] { string.Empty, string.Empty });
-        if (hasSecondaryPoint) list.AddRange(new[] { secondaryPoints[i].YValues[0].ToString(CultureInfo.CurrentCulture) });
-        else list.AddRange(new[] { string.Empty });
-        if (hasDataPoint) list.AddRange(new[] { fittedPoints[i].YValues[0].ToString(CultureInfo.CurrentCulture), (dataPoints[i].YValues[0] - fittedPoints[i].YValues[0]).ToString(CultureInfo.CurrentCulture) });
-        else list.AddRange(new[] { string.Empty, string.Empty });
-        if (hasParameter) list.AddRange(new[] { parameters[i].name, parameters[i].value, parameters[i].unit });
-        lines.Add(list.ToArray());
+        row.Clear();
+        if (hasDataPoint) row.AddRange(new[] { dataPoints[i].XValue.ToString(CultureInfo.CurrentCulture), dataPoints[i].YValues[0].ToString(CultureInfo.CurrentCulture) });
+        else row.AddRange(new[] { string.Empty, string.Empty });
+        if (hasSecondaryPoint) row.AddRange(new[] { secondaryPoints[i].YValues[0].ToString(CultureInfo.CurrentCulture) });
+        else row.AddRange(new[] { string.Empty });
+        if (hasDataPoint) row.AddRange(new[] { residualPoints[i].YValues[0].ToString(CultureInfo.CurrentCulture), (dataPoints[i].YValues[0] - residualPoints[i].YValues[0]).ToString(CultureInfo.CurrentCulture) });
+        else row.AddRange(new[] { string.Empty, string.Empty });
+        if (hasParameter) row.AddRange(new[] { parameters[i].name, parameters[i].value, parameters[i].unit });
+        lines.Add(row.ToArray());
       }
       return lines.ToArray();
     }

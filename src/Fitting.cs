@@ -296,11 +296,8 @@ namespace Deep
 
 		public static Tuple<Tuple<double, double>[], double, double> DistributedExponentialT1Fit(Tuple<double, double>[] source, int numberOfFitPoints, double minimumT, double maximumT, InversionMethod inversionMethod, double lexusWeight)
 		{
-			// Parse.
-			var s = source.Select(t => new { t.Item1, t.Item2 }).ToArray();
-
 			// Generate log axis.
-			double[] taxis = GetLogAxis(numberOfFitPoints, minimumT, maximumT).ToArray();
+			double[] taxis = GetLogAxis(numberOfFitPoints, minimumT, maximumT);
 
 			// Fit.
 			if (inversionMethod == default(InversionMethod))
@@ -313,29 +310,23 @@ namespace Deep
 				// Load T1 parameters.
 				LoadLexusT1Parameters();
 
-				// Do work.
-				var d = DistributedExponentialFitUsingLexus(
+				// Do work and return.
+				return DistributedExponentialFitUsingLexus(
 					(t, t1) => 1 - 2 * Math.Exp(-t / t1),
-					s.Select(a => Tuple.Create(a.Item1, a.Item2)).ToArray(), taxis, lexusWeight, inversionMethod);
-
-				// Return.
-				return Tuple.Create(d.Item1, d.Item2, d.Item3);
+					source, taxis, lexusWeight, inversionMethod);
 			}
 		}
 
 		public static Tuple<Tuple<double, double>[], double, double, double> DistributedExponentialT2Fit(Tuple<double, double>[] source, int numberOfFitPoints, double minimumT, double maximumT, InversionMethod inversionMethod, int smoothing, double lexusWeight)
 		{
-			// Parse.
-			var s = source.Select(t => new { t.Item1, t.Item2 }).ToArray();
-
 			// Generate log axis.
-			double[] taxis = GetLogAxis(numberOfFitPoints, minimumT, maximumT).ToArray();
+			double[] taxis = GetLogAxis(numberOfFitPoints, minimumT, maximumT);
 
 			// Fit.
 			if (inversionMethod == default(InversionMethod))
 			{
 				// Parse.
-				var d = DistributedExponentialFitUsingILT1D(s.Select(a => Tuple.Create(a.Item1, a.Item2)).ToArray(), taxis, smoothing);
+				var d = DistributedExponentialFitUsingILT1D(source, taxis, smoothing);
 
 				// Return.
 				return Tuple.Create(d.Item1, d.Item2, double.NaN, double.NaN);
@@ -348,7 +339,7 @@ namespace Deep
 				// Do work.
 				var d = DistributedExponentialFitUsingLexus(
 					(t, t2) => Math.Exp(-t / t2),
-					s.Select(a => Tuple.Create(a.Item1, a.Item2)).ToArray(), taxis, lexusWeight, inversionMethod);
+					source, taxis, lexusWeight, inversionMethod);
 
 				// Return.
 				return Tuple.Create(d.Item1, double.NaN, d.Item2, d.Item3);
@@ -388,7 +379,7 @@ namespace Deep
 			try
 			{
 				// Get data.
-				using (StreamWriter w = new StreamWriter(path)) foreach (var t in data.Select(t => new { t.Item1, t.Item2 })) w.WriteLine("{0} {1}", t.Item1, t.Item2);
+				using (StreamWriter w = new StreamWriter(path)) foreach (var t in data) w.WriteLine("{0} {1}", t.Item1, t.Item2);
 
 				// Parse.
 				numberOfExponentials = numberOfExponentials.MinMax(1, 3);
@@ -482,7 +473,7 @@ namespace Deep
 						// The curve is reflected as y' = 2*maxY - minY - y so the fitter sees a
 						// rising curve turned into a decay; e.g. maxY 10, minY -10 maps 10 to 20
 						// and -10 to 40. The same reflection is undone on the offset below.
-						foreach (var t in data.Select(t => new { t.Item1, t.Item2 }))
+						foreach (var t in data)
 						{
 							w.WriteLine("{0} {1}", t.Item1, -t.Item2 + 2 * maxY - minY);
 						}
@@ -509,11 +500,11 @@ namespace Deep
 							double dc = double.TryParse(numbers[0], out temp) ? -temp + 2 * maxY - minY : double.NaN;
 							// Halved to match the 1 - 2*exp(-t/T1) inversion-recovery form used
 							// elsewhere; keep in step with how the data are reflected above.
-							double tau = double.TryParse(numbers[1], out temp) ? temp / 2 : double.NaN;
-							double chisq = double.TryParse(numbers[2], out temp) ? temp : double.NaN;
+							double halfAmplitude = double.TryParse(numbers[1], out temp) ? temp / 2 : double.NaN;
+							double inverseTimeConstant = double.TryParse(numbers[2], out temp) ? temp : double.NaN;
 
 							// Return.
-							return Tuple.Create(true, dc, tau, chisq, string.Empty);
+							return Tuple.Create(true, dc, halfAmplitude, inverseTimeConstant, string.Empty);
 						}
 						else
 						{

@@ -240,16 +240,16 @@ namespace Deep
 		{
 			char key = e.KeyChar;
 			// Setting Handled suppresses the character. Digits, the culture's decimal separator,
-			// signs, exponent letters and backspace (8) pass. Their order is not checked, so the
+			// signs, exponent letters and Backspace pass. Their order is not checked, so the
 			// text can still fail to parse.
 			e.Handled = !(Char.IsDigit(key)
 			              || CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.IndexOf(key) >= 0
 			              || key == '-'
 			              || key == '+'
 			              || key == 'e' || key == 'E'
-			              || key == 8);
-			// Enter (13) moves focus to the next field instead of being typed.
-			if(key == 13) NumberOfFitPointsNumericUpDown.Focus();
+			              || key == (char)Keys.Back);
+			// Enter moves focus to the next field instead of being typed.
+			if(key == (char)Keys.Return) NumberOfFitPointsNumericUpDown.Focus();
 		}
 		private void RotationWidthPointsTextBoxKeyPress(object sender, KeyPressEventArgs e)
 		{
@@ -259,16 +259,16 @@ namespace Deep
 			              || key == '-'
 			              || key == '+'
 			              || key == 'e' || key == 'E'
-			              || key == 8);
-			if(key == 13) NumberOfFitPointsNumericUpDown.Focus();
+			              || key == (char)Keys.Back);
+			if(key == (char)Keys.Return) NumberOfFitPointsNumericUpDown.Focus();
 		}
 		private void NumberOfFitPointsNumericUpDownKeyPress(object sender, KeyPressEventArgs e)
 		{
 			char key = e.KeyChar;
 			// Only digits and backspace are accepted, because this value is an integer count.
 			e.Handled = !(Char.IsDigit(key)
-			              || key == 8);
-			if(key == 13) MinimumT2msTextBox.Focus();
+			              || key == (char)Keys.Back);
+			if(key == (char)Keys.Return) MinimumT2msTextBox.Focus();
 		}
 		private void MinimumT2msTextBoxKeyDown(object sender, KeyEventArgs e)
 		{
@@ -293,8 +293,8 @@ namespace Deep
 			              || key == '-'
 			              || key == '+'
 			              || key == 'e' || key == 'E'
-			              || key == 8);
-			if(key == 13) MaximumT2msTextBox.Focus();
+			              || key == (char)Keys.Back);
+			if(key == (char)Keys.Return) MaximumT2msTextBox.Focus();
 		}
 		private void MinimumT2msNumericUpDownValueChanged(object sender, EventArgs e)
 		{
@@ -337,8 +337,8 @@ namespace Deep
 			              || key == '-'
 			              || key == '+'
 			              || key == 'e' || key == 'E'
-			              || key == 8);
-			if(key == 13)
+			              || key == (char)Keys.Back);
+			if(key == (char)Keys.Return)
 			{
 				// Enter jumps to whichever inversion field is currently enabled, and to OK when
 				// neither is.
@@ -393,8 +393,8 @@ namespace Deep
 		{
 			char key = e.KeyChar;
 			e.Handled = !(Char.IsDigit(key)
-			              || key == 8);
-			if(key == 13) MultiplierTextBox.Focus();
+			              || key == (char)Keys.Back);
+			if(key == (char)Keys.Return) MultiplierTextBox.Focus();
 		}
 		private void StartWeightTextBoxKeyPress(object sender, KeyPressEventArgs e)
 		{
@@ -404,13 +404,13 @@ namespace Deep
 			              || key == '-'
 			              || key == '+'
 			              || key == 'e' || key == 'E'
-			              || key == 8);
-			if(key == 13) MultiplierTextBox.Focus();
+			              || key == (char)Keys.Back);
+			if(key == (char)Keys.Return) MultiplierTextBox.Focus();
 		}
 		private void MultiplierTextBoxKeyPress(object sender, KeyPressEventArgs e)
 		{
 			// Enter moves focus to OK instead of being typed into the multiplier.
-			if(e.KeyChar == 13) OkButton.Focus();
+			if(e.KeyChar == (char)Keys.Return) OkButton.Focus();
 		}
 		private void OkButtonClick(object sender, EventArgs e)
 		{

@@ -1,4 +1,3 @@
-using Deep.Properties;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -777,10 +776,9 @@ namespace Deep
         private void LayoutMenuItemClick(object sender, EventArgs e)
         {
             // Any sender other than the three layout items falls back to Rows.
-            int layoutType = sender == RowsMenuItem ? (int)LayoutType.Rows :
-                            sender == ColumnsMenuItem ? (int)LayoutType.Columns :
-                            sender == GridMenuItem ? (int)LayoutType.Grid : (int)LayoutType.Rows;
-            var layout = LayoutType = (LayoutType)layoutType;
+            var layout = LayoutType = sender == RowsMenuItem ? LayoutType.Rows :
+                            sender == ColumnsMenuItem ? LayoutType.Columns :
+                            sender == GridMenuItem ? LayoutType.Grid : LayoutType.Rows;
             ArrangeChildren(layout);
             foreach (var form in GetProcessedDataForms())
                 form.ArrangeModalityPanels(layout);

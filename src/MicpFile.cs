@@ -52,28 +52,28 @@ namespace Deep
                                     // other value are read and dropped.
                                     if (int16.Item2 == 0)
                                     {
-                                        if (data.ContainsKey((int)int16.Item1))
+                                        if (data.ContainsKey(int16.Item1))
                                         {
-                                            data[(int)int16.Item1].XValue = (Double)int16.Item3;
+                                            data[int16.Item1].XValue = int16.Item3;
                                         }
                                         else
                                         {
                                             // The axis not yet seen starts at 0, so a point that
                                             // only ever gets an X reports Y = 0.
-                                            data[(int)int16.Item1] = new DataPoint(((Double)int16.Item3), 0D);
+                                            data[int16.Item1] = new DataPoint(int16.Item3, 0D);
                                         }
                                     }
                                     else if (int16.Item2 == 1)
                                     {
-                                        if (data.ContainsKey((int)int16.Item1))
+                                        if (data.ContainsKey(int16.Item1))
                                         {
                                             // DataPoint stores Y in an array, and only the first Y
                                             // value is used.
-                                            data[(int)int16.Item1].YValues[0] = (Double)int16.Item3;
+                                            data[int16.Item1].YValues[0] = int16.Item3;
                                         }
                                         else
                                         {
-                                            data[(int)int16.Item1] = new DataPoint(0D, ((Double)int16.Item3));
+                                            data[int16.Item1] = new DataPoint(0D, int16.Item3);
                                         }
                                     }
                                     break;
@@ -82,24 +82,24 @@ namespace Deep
 
                                     if (dbl.Item2 == 0)
                                     {
-                                        if (data.ContainsKey((int)dbl.Item1))
+                                        if (data.ContainsKey(dbl.Item1))
                                         {
-                                            data[(int)dbl.Item1].XValue = dbl.Item3;
+                                            data[dbl.Item1].XValue = dbl.Item3;
                                         }
                                         else
                                         {
-                                            data[(int)dbl.Item1] = new DataPoint(dbl.Item3, 0D);
+                                            data[dbl.Item1] = new DataPoint(dbl.Item3, 0D);
                                         }
                                     }
                                     else if (dbl.Item2 == 1)
                                     {
-                                        if (data.ContainsKey((int)dbl.Item1))
+                                        if (data.ContainsKey(dbl.Item1))
                                         {
-                                            data[(int)dbl.Item1].YValues[0] = dbl.Item3;
+                                            data[dbl.Item1].YValues[0] = dbl.Item3;
                                         }
                                         else
                                         {
-                                            data[(int)dbl.Item1] = new DataPoint(0D, dbl.Item3);
+                                            data[dbl.Item1] = new DataPoint(0D, dbl.Item3);
                                         }
                                     }
                                     break;

@@ -95,7 +95,6 @@ namespace Deep
                 // Docked to fill so the content resizes with the panel below the title bar.
                 value.Dock = DockStyle.Fill;
                 Panel.Controls.Add(value);
-                return;
             }
         }
 

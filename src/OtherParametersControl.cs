@@ -59,14 +59,14 @@ namespace Deep
         public double GetParameter(String name)
         {
             // Split into at most two parts, so later dots stay in the suffix.
-            string[] nodes = name.Split(new char[] { '.' }, 2);
+            string[] nameParts = name.Split(new char[] { '.' }, 2);
             int i = 0;
             // Matches the first row whose name equals the part before the dot, ignoring case;
             // later duplicates are never reached.
-            for (; i < ParameterDataGridView.Rows.Count && !ParameterDataGridView.Rows[i].Cells[0].Value.ToString().Equals(nodes[0], StringComparison.OrdinalIgnoreCase); i++) ;
+            for (; i < ParameterDataGridView.Rows.Count && !ParameterDataGridView.Rows[i].Cells[0].Value.ToString().Equals(nameParts[0], StringComparison.OrdinalIgnoreCase); i++) ;
             if (i >= ParameterDataGridView.Rows.Count) return Double.NaN;
             // With no dot the suffix passed is the empty string.
-            return ParameterDataGridView.Rows[i].Cells[1].Value.ToString().ParseSuffix( nodes.Length>1?nodes[1]:String.Empty);
+            return ParameterDataGridView.Rows[i].Cells[1].Value.ToString().ParseSuffix( nameParts.Length>1?nameParts[1]:String.Empty);
         }
          
 

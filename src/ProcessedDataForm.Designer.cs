@@ -65,9 +65,7 @@ namespace Deep
         {
             if (m.Msg == 274)
             {
-                var intPtr = m.WParam;
-
-                switch (intPtr.ToInt32() & 65520)
+                switch (m.WParam.ToInt32() & 65520)
                 {
                     case 61472:
                         if (WindowState == FormWindowState.Normal)
@@ -528,37 +526,36 @@ namespace Deep
 
         public double GetAnyParameter(string name)
         {
-            var fullName = name.Split(new[] { '.' }, 2);
+            var nameParts = name.Split(new[] { '.' }, 2);
 
-            if (fullName.Length > 1)
+            if (nameParts.Length > 1)
             {
-                if (fullName[0].Equals("nmr", StringComparison.OrdinalIgnoreCase))
+                if (nameParts[0].Equals("nmr", StringComparison.OrdinalIgnoreCase))
                 {
-                    var value = GetNmrParameter(fullName[1]);
-                    return double.IsNaN(value) ? GetFitParameter(fullName[1]) : value;
+                    var value = GetNmrParameter(nameParts[1]);
+                    return double.IsNaN(value) ? GetFitParameter(nameParts[1]) : value;
                 }
-                else if (fullName[0].Equals("results", StringComparison.OrdinalIgnoreCase))
+                else if (nameParts[0].Equals("results", StringComparison.OrdinalIgnoreCase))
                 {
-                    var value = GetResultsParameter(fullName[1]);
-                    return value;
+                    return GetResultsParameter(nameParts[1]);
                 }
-                else if (fullName[0].Equals("micp", StringComparison.OrdinalIgnoreCase))
+                else if (nameParts[0].Equals("micp", StringComparison.OrdinalIgnoreCase))
                 {
-                    return GetMicpParameter(fullName[1]);
+                    return GetMicpParameter(nameParts[1]);
                 }
-                else if (fullName[0].Equals("xrd", StringComparison.OrdinalIgnoreCase))
+                else if (nameParts[0].Equals("xrd", StringComparison.OrdinalIgnoreCase))
                 {
-                    return GetXrdParameter(fullName[1]);
+                    return GetXrdParameter(nameParts[1]);
                 }
                 else
                 {
-                    var modality = GetAllModalityControls().OfType<OtherParametersModalityControl>()
+                    var otherParametersControl = GetAllModalityControls().OfType<OtherParametersModalityControl>()
                         .Select(mc => mc.OtherParametersControl).
-                        FirstOrDefault(c => c.TypeName.Equals(fullName[0], StringComparison.OrdinalIgnoreCase));
+                        FirstOrDefault(c => c.TypeName.Equals(nameParts[0], StringComparison.OrdinalIgnoreCase));
 
-                    if (modality != null)
+                    if (otherParametersControl != null)
                     {
-                        return modality.GetParameter(fullName[1]);
+                        return otherParametersControl.GetParameter(nameParts[1]);
                     }
                 }
             }
@@ -567,23 +564,23 @@ namespace Deep
 
         private double GetNmrParameter(string name)
         {
-            var fullName = name.Split(new[] { '.' }, 2);
+            var nameParts = name.Split(new[] { '.' }, 2);
 
-            if (fullName.Length > 1)
+            if (nameParts.Length > 1)
             {
                 int number;
-                if (int.TryParse(fullName[0], out number))
+                if (int.TryParse(nameParts[0], out number))
                 {
-                    var modality = GetAllModalityControls().OfType<NmrComplexDataModalityControl>()
+                    var chartControl = GetAllModalityControls().OfType<NmrComplexDataModalityControl>()
                         .Select(mc => mc.ComplexChartControl).
                         FirstOrDefault(c => c.Number == number);
 
-                    if (modality == null)
+                    if (chartControl == null)
                     {
                         return double.NaN;
                     }
 
-                    return modality.GetNmrParameter(fullName[1]);
+                    return chartControl.GetNmrParameter(nameParts[1]);
                 }
             }
 
@@ -592,24 +589,24 @@ namespace Deep
 
         private double GetFitParameter(string name)
         {
-            var modality = GetAllModalityControls().OfType<NmrDistributionModalityControl>()
+            var chartControl = GetAllModalityControls().OfType<NmrDistributionModalityControl>()
                 .Select(mc => mc.DistributionChartControl).FirstOrDefault();
 
-            if (modality != null)
+            if (chartControl != null)
             {
-                var value = modality.GetParameter(name);
+                var value = chartControl.GetParameter(name);
                 if (!double.IsNaN(value))
                 {
                     return value;
                 }
             }
 
-            var fitModality = GetAllModalityControls().OfType<DiscreteFitModalityControl>()
+            var fittedChartControl = GetAllModalityControls().OfType<DiscreteFitModalityControl>()
                 .Select(mc => mc.FittedChartControl).FirstOrDefault();
 
-            if (fitModality != null)
+            if (fittedChartControl != null)
             {
-                var value = fitModality.GetFitParameter(name);
+                var value = fittedChartControl.GetFitParameter(name);
                 if (!double.IsNaN(value))
                 {
                     return value;
@@ -621,23 +618,23 @@ namespace Deep
 
         private double GetMicpParameter(string name)
         {
-            var fullName = name.Split(new[] { '.' }, 2);
+            var nameParts = name.Split(new[] { '.' }, 2);
 
-            if (fullName.Length > 1)
+            if (nameParts.Length > 1)
             {
                 int number;
-                if (int.TryParse(fullName[0], out number))
+                if (int.TryParse(nameParts[0], out number))
                 {
-                    var modality = GetAllModalityControls().OfType<MicpDistributionModalityControl>()
+                    var chartControl = GetAllModalityControls().OfType<MicpDistributionModalityControl>()
                         .Select(mc => mc.DistributionChartControl).
                         FirstOrDefault(c => c.Number == number);
 
-                    if (modality == null)
+                    if (chartControl == null)
                     {
                         return double.NaN;
                     }
 
-                    return modality.GetParameter(fullName[1]);
+                    return chartControl.GetParameter(nameParts[1]);
                 }
             }
 
@@ -646,23 +643,23 @@ namespace Deep
 
         private double GetXrdParameter(string name)
         {
-            var fullName = name.Split(new[] { '.' }, 2);
+            var nameParts = name.Split(new[] { '.' }, 2);
 
-            if (fullName.Length > 1)
+            if (nameParts.Length > 1)
             {
                 int number;
-                if (int.TryParse(fullName[0], out number))
+                if (int.TryParse(nameParts[0], out number))
                 {
-                    var modality = GetAllModalityControls().OfType<XrayDiffractionModalityControl>()
+                    var chartControl = GetAllModalityControls().OfType<XrayDiffractionModalityControl>()
                         .Select(mc => mc.XrayDiffractionChartControl).
                         FirstOrDefault(c => c.Number == number);
 
-                    if (modality == null)
+                    if (chartControl == null)
                     {
                         return double.NaN;
                     }
 
-                    return modality.GetData(fullName[1]);
+                    return chartControl.GetData(nameParts[1]);
                 }
             }
 
@@ -671,14 +668,14 @@ namespace Deep
 
         private double GetResultsParameter(string name)
         {
-            var resultsModality = GetAllModalityControls().OfType<ResultsModalityControl>().Select(mc => mc.ResultsChartControl).FirstOrDefault();
+            var resultsChartControl = GetAllModalityControls().OfType<ResultsModalityControl>().Select(mc => mc.ResultsChartControl).FirstOrDefault();
 
-            if (resultsModality == null)
+            if (resultsChartControl == null)
             {
                 return double.NaN;
             }
 
-            return resultsModality.GetParameter(name);
+            return resultsChartControl.GetParameter(name);
         }
 
         //// --------------------

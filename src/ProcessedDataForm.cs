@@ -19,11 +19,11 @@ namespace Deep
             var samples = source.Select(t => new { seconds = t.Item1, complex = t.Item2 }).ToArray();
             // Fitting works in seconds, so the millisecond bounds are divided by 1000, e.g. 0.1 to
             // 10000 ms becomes 0.0001 to 10 s.
-            var iLT = Fitting.DistributedExponentialT2Fit(samples.Select(item => Tuple.Create(item.seconds, item.complex.Real)).ToArray(), numberOfFitPoints, minT2ms / 1000d, maxT2ms / 1000d, inversionMethod, smoothing, lexusWeight);
-            var distribution = iLT.Item1.Select(t => new { t2seconds = t.Item1, amplitude = t.Item2 }).ToArray();
-            var chi = iLT.Item2;
-            var weight = iLT.Item3;
-            var standardError = iLT.Item4;
+            var fit = Fitting.DistributedExponentialT2Fit(samples.Select(item => Tuple.Create(item.seconds, item.complex.Real)).ToArray(), numberOfFitPoints, minT2ms / 1000d, maxT2ms / 1000d, inversionMethod, smoothing, lexusWeight);
+            var distribution = fit.Item1.Select(t => new { t2seconds = t.Item1, amplitude = t.Item2 }).ToArray();
+            var chi = fit.Item2;
+            var weight = fit.Item3;
+            var standardError = fit.Item4;
             // If all amplitudes sum to zero, the normalised chart values, fractions and mean below
             // become infinite or NaN.
             var total = distribution.Sum(item => item.amplitude);
@@ -88,7 +88,7 @@ namespace Deep
             tableControl.MultiplierName = multiplierName;
 
             var cumulative = 0d;
-            var cumulative2 = 0d;
+            var cumulativeLog10T2 = 0d;
 
             foreach (var s in distribution)
             {
@@ -99,7 +99,7 @@ namespace Deep
                 if (!double.IsNaN(log10T2) && !double.IsNaN(s.amplitude))
                 {
                     cumulative += s.amplitude;
-                    cumulative2 += s.amplitude * log10T2;
+                    cumulativeLog10T2 += s.amplitude * log10T2;
                     tableControl.Add(s.t2seconds * 1000d, s.amplitude, cumulative, s.amplitude / total, cumulative / total, multiplierValue * s.amplitude / total, log10T2, log10T2 * s.amplitude);
                 }
             }
@@ -107,7 +107,7 @@ namespace Deep
             tableControl.LogMean = distributionChart.LogMean;
             // This is the amplitude-weighted mean of log10(T2 in ms), not T2 itself, e.g. equal
             // amplitudes at 1 and 100 ms give 1.
-            tableControl.MeanT2ms = cumulative2 / total;
+            tableControl.MeanT2ms = cumulativeLog10T2 / total;
             tableControl.MaxAccumulatedAmp = total;
             tableControl.MultiplierValue = multiplierValue;
         }
