@@ -232,12 +232,12 @@ namespace Deep
         }
 
         /// <summary>
-        /// Generates array of frequnecy point, Real/Imag 
+        /// Generates array of time point, Real/Imag
         /// </summary>
         /// <returns>The data array</returns>
         public Tuple<double, Complex> [] GetData()
         {
-            // Rec the step in Hz
+            // The step TAU, in microseconds
             double tau;
             // Parameters is rebuilt on every access, so it is read once here.
             Dictionary<string, string> pa = Parameters;
@@ -255,14 +255,14 @@ namespace Deep
             if (historyList.Contains("EVEN"))
                 harmpointscaling = 2.0;
 
-            // Frequency, real/imaginary
+            // Time, real/imaginary
             var localdata = new Tuple<double, Complex>[data.Count];
 
             // Convert data, in index order; a skipped index leaves no gap in the array
             var n = 0;
             foreach (var kvp in data.OrderBy((kvp) => kvp.Key))
             {
-                // Frequency is (index + 1) * tau * 2 * scaling / 1e6. For example, index 0 with
+                // Time in seconds is (index + 1) * tau * 2 * scaling / 1e6. For example, index 0 with
                 // tau 1000 and an EVEN entry gives 1 * 1000 * 2 * 2 / 1e6 = 0.004.
                 localdata[n++] = new Tuple<double, Complex>( (kvp.Key+1) * tau * 2.0 * harmpointscaling / 1e6, kvp.Value);
             }

@@ -39,7 +39,7 @@ namespace Deep
             }
         }
 
-#region ParentForm Settings
+#region Window Settings
 
         public Rectangle MainWindowBounds {
             // The default is a RectangleF of fractions: x 0.25, y 0.25, width 0.5, height 0.5.
@@ -186,10 +186,10 @@ namespace Deep
                 this.Write( ProcessedDataWindowSection, "Y axis title", value );
             }
         }
-#endregion ParentForm Settings
+#endregion Window Settings
 
 
-#region New fitting parameters
+#region Fitting parameters
  
         /// <summary>
         /// Stored as the enum member name. A missing, empty or unrecognised value yields
@@ -325,7 +325,7 @@ namespace Deep
 
 
 
-#endregion New fitting parameters
+#endregion Fitting parameters
 
         public string T1AnalysisInversionExpression {
             // Expression strings such as "d1" and "real.mean" are stored verbatim. They are only
