@@ -1816,21 +1816,21 @@ namespace Deep
         }
         private void ImageTabClick(object sender, EventArgs e)
         {
-            var chartControl = sender as ImagesControl;
-            if (chartControl != null)
+            var imagesControl = sender as ImagesControl;
+            if (imagesControl != null)
             {
-                int numberSelected = chartControl.NumberSelected;
+                int numberSelected = imagesControl.NumberSelected;
                 foreach (var form in GetProcessedDataForms())
                 {
-                    bool match = form.FindModalityControl(chartControl) != null;
+                    bool match = form.FindModalityControl(imagesControl) != null;
                     var imagesControls = form.GetAllModalityControls().OfType<ImagesModalityControl>().Select(mc => mc.ImagesControl);
                     foreach (var c in imagesControls)
                     {
                         if ((IsSynchronisedWithinGroups && IsSynchronisedAcrossGroups) ||
                             (IsSynchronisedWithinGroups && match) ||
-                            (IsSynchronisedAcrossGroups && c.Number == chartControl.Number))
+                            (IsSynchronisedAcrossGroups && c.Number == imagesControl.Number))
                         {
-                            if (c != chartControl) c.NumberSelected = numberSelected;
+                            if (c != imagesControl) c.NumberSelected = numberSelected;
                         }
                     }
                 }
